@@ -1,0 +1,56 @@
+using UnityEngine;
+
+/// <summary>
+/// Same as buildingSpawner but moves along local +x.
+/// </summary>
+public class buildingSpawnerLeft : MonoBehaviour {
+	public GameObject[] buildings;
+	private int buildingNo;
+	private float timer;
+	private float delayTimer = 0.8f;
+	private bool moved = false;
+	
+	
+	// Use this for initialization
+	public void Start () {
+		timer = delayTimer;
+	}
+	
+	// Update is called once per frame
+	public void Update () {
+		if (moved == true) {
+			timer -= Time.deltaTime;
+			if (timer <= 0){
+				Vector3 s;
+				s = new Vector3(transform.position.x,transform.position.y,transform.position.z);
+			buildingNo = Random.Range(0,9);
+				//parameters of the function of instatiate
+				Instantiate(buildings[buildingNo],s,transform.rotation);
+				delayTimer = 0.8f;
+				timer = delayTimer;
+				
+			}
+		}
+		moveSpawner ();
+	}
+	
+	public virtual void moveSpawner(){
+		bool pressed =true ;
+		if (Input.GetButton("Vertical") == pressed){
+			moved = true;
+			// This one resets to z -9 but leaves the flag set; the right-side spawner clears it,
+			// so the two still reset together only if both read it in the same frame.
+			if (CarControl.reBuild == pressed){
+				float resetPosition = -9.0f;
+				var pos = transform.position;
+				pos.z = resetPosition;
+				transform.position = pos;		
+			}
+			transform.Translate(new Vector3(1, 0, 0) * 15 * Time.deltaTime );
+			
+		}else{
+			moved = false;
+			transform.Translate( new Vector3 (0, 0, 0));
+		}
+	}
+}

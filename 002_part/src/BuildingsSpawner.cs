@@ -1,0 +1,266 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Each SpawnBuildings call places one pooled building at this transform, picking one of four pools
+/// by level2Buildings and newSet.
+/// </summary>
+public class BuildingsSpawner : MonoBehaviour
+{
+    public GameObject[] building;
+    public List<GameObject> carPool = new List<GameObject>();
+    private float delayTimer = 0.2f;
+    private float timer;
+    private float newBuildingTimer;
+    private float newBuildingsDelayTimer = 10.0f;
+    private int buildNo;
+
+    public GameObject[] building2;
+    public List<GameObject> carPool2 = new List<GameObject>();
+    private float delayTimer2 = 0.2f;
+    private float timer2;
+    private int buildNo2;
+
+    public GameObject[] building3;
+    public List<GameObject> carPool3 = new List<GameObject>();
+    private float delayTimer3 = 0.2f;
+    private float timer3;
+    private int buildNo3;
+
+    public GameObject[] building4;
+    public List<GameObject> carPool4 = new List<GameObject>();
+    private float delayTimer4 = 0.2f;
+    private float timer4;
+    private int buildNo4;
+
+    
+    public static float speed = 0.7f;
+    public static float speed2 = 0.2f;
+    bool newSet;
+    int countBuildingHit;
+    /// <summary>
+    /// Static, so stopBuildings and startBuildings affect every spawner at once; Start re-enables
+    /// it because statics survive scene reloads.
+    /// </summary>
+    private static bool createBuildings = true;
+    private static bool level2Buildings;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        timer = delayTimer;
+        timer2 = delayTimer2;
+        newBuildingTimer = newBuildingsDelayTimer;
+        newSet = false;
+
+
+        createBuildings = true;
+        level2Buildings = false;
+        // Runs once, placing a single building when the scene starts.
+        for (int iii = 0; iii < 1; iii++)
+        {
+            SpawnBuildings();
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+    
+    public void SpawnBuildings()
+    {
+        if (createBuildings)
+        {
+                // At level 2, pools 3 and 4 take the place of pools 1 and 2, with the same 100/50
+                // alternation.
+                if(!level2Buildings)
+                {
+                    if (!newSet)
+                    {
+                        Vector3 buildingSpawnPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+                        buildNo = Random.Range(0, 4);
+                        InstantiateCar(buildingSpawnPosition, transform.rotation);
+
+                        // One counter serves both sets: 100 spawns from the first set turn newSet
+                        // on, then 50 from the second turn it off, a 150-spawn cycle.
+                        countBuildingHit += 1;
+                        checkhit();
+
+                    }
+                    else
+                    {
+
+                        Vector3 buildingSpawnPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+                        buildNo2 = Random.Range(0, 4);
+                        InstantiateCar2(buildingSpawnPosition, transform.rotation);
+                        countBuildingHit += 1;
+                        checkhit2();
+                    }
+                }
+                else{
+
+                    if (!newSet)
+                    {
+                        Vector3 buildingSpawnPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+                        InstantiateCar3(buildingSpawnPosition, transform.rotation);
+                        countBuildingHit += 1;
+                        checkhit();
+
+                    }
+                    else
+                    {
+
+                        Vector3 buildingSpawnPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+                        buildNo4 = Random.Range(0, 4);
+                        InstantiateCar4(buildingSpawnPosition, transform.rotation);
+                        countBuildingHit += 1;
+                        checkhit2();
+                    }
+                }
+        }
+    }
+    void checkhit()
+    {
+        // An exact match is enough because the count is zeroed at each switch and grows by one per
+        // spawn.
+        if (countBuildingHit == 100)
+        {
+            newSet = true;
+            countBuildingHit = 0;
+
+        }
+    }
+    void checkhit2()
+    {
+        if (countBuildingHit == 50)
+        {
+            newSet = false;
+            countBuildingHit = 0;
+        }
+    }
+
+
+	bool IsCarFree(GameObject car)
+	{
+		return !car.activeInHierarchy;
+	}
+
+	GameObject InstantiateCar(Vector3 position, Quaternion rotation)
+	{
+		// Find returns the first inactive pooled object, or null when every one is active.
+		GameObject car = carPool.Find(IsCarFree);//look in the pool for an inactive car
+
+		if (car)//If we found it
+		{
+			car.transform.position = position; //Spawn it 
+			car.transform.rotation = rotation; //Spawn it 
+			car.SetActive(true);
+		}
+		else
+		{
+			// Range(0, 2) excludes 2, so only indices 0 and 1 of building are used here; the array
+			// needs at least two entries.
+			buildNo = Random.Range(0, 2);
+			car = Instantiate(building[buildNo], position, rotation) as GameObject;//create new one
+			// The pool only grows; objects become reusable once DestroyCar deactivates them.
+			carPool.Add(car);//add that car to the pool so that it can be used in future
+		}
+
+		return car;
+	}
+	void DestroyCar(GameObject car)
+	{
+		car.SetActive(false);
+	}
+
+	bool IsCarFree2(GameObject car)
+	{
+		return !car.activeInHierarchy;
+	}
+
+	GameObject InstantiateCar2(Vector3 position, Quaternion rotation)
+	{
+		GameObject car = carPool2.Find(IsCarFree);//look in the pool for an inactive car
+
+		if (car)//If we found it
+		{
+			car.transform.position = position; //Spawn it 
+			car.transform.rotation = rotation; //Spawn it 
+			car.SetActive(true);
+		}
+		else
+		{
+			buildNo2 = Random.Range(0, 2);
+			car = Instantiate(building2[buildNo2], position, rotation) as GameObject;//create new one
+			carPool2.Add(car);//add that car to the pool so that it can be used in future
+		}
+
+		return car;
+	}
+
+	bool IsCarFree3(GameObject car)
+	{
+		return !car.activeInHierarchy;
+	}
+
+	GameObject InstantiateCar3(Vector3 position, Quaternion rotation)
+	{
+		GameObject car = carPool3.Find(IsCarFree);//look in the pool for an inactive car
+
+		if (car)//If we found it
+		{
+			car.transform.position = position; //Spawn it 
+			car.transform.rotation = rotation; //Spawn it 
+			car.SetActive(true);
+		}
+		else
+		{
+			buildNo3 = Random.Range(0, 2);
+			car = Instantiate(building3[buildNo3], position, rotation) as GameObject;//create new one
+			carPool3.Add(car);//add that car to the pool so that it can be used in future
+		}
+
+		return car;
+	}
+
+	bool IsCarFree4(GameObject car)
+	{
+		return !car.activeInHierarchy;
+	}
+
+	GameObject InstantiateCar4(Vector3 position, Quaternion rotation)
+	{
+		GameObject car = carPool4.Find(IsCarFree);//look in the pool for an inactive car
+
+		if (car)//If we found it
+		{
+			car.transform.position = position; //Spawn it 
+			car.transform.rotation = rotation; //Spawn it 
+			car.SetActive(true);
+		}
+		else
+		{
+			buildNo4 = Random.Range(0, 2);
+			car = Instantiate(building4[buildNo4], position, rotation) as GameObject;//create new one
+			carPool4.Add(car);//add that car to the pool so that it can be used in future
+		}
+
+		return car;
+	}
+
+    public static void stopBuildings(){
+        createBuildings = false;
+    }
+
+    public static void startBuildings(){
+        createBuildings = true;
+    }
+
+    /// <summary>
+    /// Nothing here sets it back; only Start clears it.
+    /// </summary>
+    public static void LevelTwo(){
+        level2Buildings = true;
+    }
+}

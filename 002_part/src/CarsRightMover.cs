@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class CarsRightMover : MonoBehaviour {
+	
+	public static float speed = 5f;
+	public static float speed2 = 3f;
+	public static bool MoveForward;
+	private bool change1;
+	private bool changeDir;
+	float newPos = 1.21f;
+	float[] speed3 = new float[3]{3f,3.6f,4.2f};
+	public AudioClip sound;
+    private AudioSource audio;
+	Vector3 position2;
+	string myWayss;
+	
+	// Use this for initialization
+	void Start () 
+	{
+		Debug.Log(myWayss);
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{	
+		
+	}
+	
+	/// <summary>
+	/// Picks 3, 3.6 or 4.2 afresh on every call and moves along local -Z.
+	/// </summary>
+	public void Dir()
+	{
+		if (changeDir == false)
+		{
+			float theSwitch = speed3[Random.Range(0,speed3.Length)];
+			transform.Translate(new Vector3(0, 0, -1) * theSwitch * Time.deltaTime);
+		}
+		else
+		{
+		
+		}
+	}
+	
+	/// <summary>
+	/// BuildDest disables this car; touching a Car halts Dir movement, and nothing here resets it.
+	/// </summary>
+	void OnCollisionEnter(Collision col)
+	{
+		if(col.gameObject.tag == "BuildDest")
+		{
+			gameObject.SetActive(false);
+		}
+		if(col.gameObject.tag == "Car")
+		{
+			changeDir = true;
+		}
+	}
+	
+	void Dissappear()
+	{
+		
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class ClampLMover : MonoBehaviour 
+{
+	Vector3 position;
+	public static float speed = 3.0f;
+	
+	// Use this for initialization
+	void Start () 
+	{	
+		
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{	
+		transform.Translate(new Vector3(0, 1, 0) * speed * Time.deltaTime);
+		position = transform.localPosition;
+		
+		// Past local z 87 the clamp faces Euler(270,270,0); either way it moves twice per frame, 6
+		// units per second.
+		if(position.z >= 87)
+		{
+			transform.rotation = Quaternion.Euler(270,270,0);
+			transform.Translate(new Vector3(0, 1, 0) * speed * Time.deltaTime);
+		}	
+		else
+		{
+			transform.Translate(new Vector3(0, 1, 0) * speed * Time.deltaTime);
+		}		
+	}
+}

@@ -1,0 +1,97 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class TreeSpawner : MonoBehaviour {
+   
+	public GameObject[] Trees;
+    public List<GameObject> treePool = new List<GameObject>();
+    public static bool createTrees = true;
+    private float delayTimer = 2f;
+	private float timer;
+
+    private int buildNo;
+    private bool newSet;
+    private int countBuildingHit;
+
+    void Start ()
+    {
+        // The first tree appears after the initial two seconds, later ones after 1 to 2 seconds.
+        timer = delayTimer;
+        newSet = false;
+        createTrees = true;
+	}
+	
+	void Update () 
+	{
+        if (createTrees)
+        {
+            timer -= Time.deltaTime;
+            if (timer <= 0)
+            {
+                // This the Position where we want to spawn our trees
+                Vector3 CarPosition = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
+
+                // instantiating a random tree
+                InstantiateCar(CarPosition, transform.rotation);
+                countBuildingHit += 1;
+                checkhit();
+
+                // Wait between 1 and 2 seconds for next spawn
+                delayTimer = Random.Range(1f, 2f);
+                timer = delayTimer;
+            }
+        }   
+    }
+
+    private void checkhit()
+    {
+        // Every hundredth spawn sets newSet and restarts the count; the counter grows by one per
+        // spawn.
+        if (countBuildingHit == 100)
+        {
+            newSet = true;
+            countBuildingHit = 0;
+        }
+    }
+
+    private void checkhit2()
+    {
+        if (countBuildingHit == 50)
+        {
+            newSet = false;
+            countBuildingHit = 0;
+        }
+    }
+
+    bool IsCarFree(GameObject car)
+    {
+        return !car.activeInHierarchy;
+    }
+
+    GameObject InstantiateCar(Vector3 position, Quaternion rotation)
+    {
+        // Reuse the first inactive tree before creating one; the pool only grows when every tree
+        // is active.
+        GameObject car = treePool.Find(IsCarFree);
+        if (car)
+        {
+            car.transform.position = position;
+            car.transform.rotation = rotation;
+            car.SetActive(true);
+        }
+        else
+        {
+            // Upper bound is exclusive, so only the first two prefabs are ever picked and Trees
+            // needs at least two entries.
+            buildNo = Random.Range(0, 2);
+
+            car = Instantiate(Trees[buildNo], position, rotation) as GameObject;
+            treePool.Add(car);
+        }
+        return car;
+    }
+    void DestroyCar(GameObject car)
+    {
+        car.SetActive(false);
+    }
+}
