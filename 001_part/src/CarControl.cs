@@ -116,10 +116,8 @@ public class CarControl : MonoBehaviour {
 			float currentSteerAngle = Mathf.Lerp(lowSpeedSteerAngle, highSpeedSteerAngle , speedFactor);
 			currentSteerAngle*= Input.GetAxis ("Horizontal");
 
-			// Front wheels are set to a fixed 10 degrees times the input, independent of the
-			// blended angle above.
-			wheelFL.steerAngle = 10 * Input.GetAxis ("Horizontal");
-			wheelFR.steerAngle = 10 * Input.GetAxis ("Horizontal");
+			wheelFL.steerAngle = currentSteerAngle;
+			wheelFR.steerAngle = currentSteerAngle;
 
 		}
 	

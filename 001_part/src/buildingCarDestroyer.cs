@@ -11,6 +11,7 @@ public class buildingCarDestroyer : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update (){
+		moveSpawner ();
 	}
 	
 	/// <summary>

@@ -32,7 +32,7 @@ public class BusMover : MonoBehaviour {
 	{
 		if(waypoint)
 		{
-			Vector3 heading = target - transform.position;
+			Vector3 heading = waypoint.position - transform.position;
 			Quaternion rotation = Quaternion.LookRotation(heading);
 			rotation.x = transform.rotation.x;
 			rotation.y = transform.rotation.y;

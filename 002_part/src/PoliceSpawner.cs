@@ -69,6 +69,7 @@ public class PoliceSpawner : MonoBehaviour
 				GameObject car = InstantiateCar(position3, Quaternion.identity);
 				car.GetComponent<SWS.splineMove>().startPoint = 1;
 				car.GetComponent<SWS.splineMove>().SetPath(SWS.WaypointManager.Paths["PL5"]);
+				spawnCount++;
 
 				// Each gap after a spawn is drawn fresh between rangeTimer and rangeTimer2, for
 				// example 1.8 to 2 seconds.
@@ -76,7 +77,7 @@ public class PoliceSpawner : MonoBehaviour
 				timer = delayTimer;
 			}
 
-			// spawnCount starts at 0 and nothing here raises it, so this stop check never passes.
+			// Each spawn raises spawnCount; the first wave ends after one car.
 			if (spawnCount >= 1)
 			{
 				StartSpawnCars = false;
@@ -85,8 +86,8 @@ public class PoliceSpawner : MonoBehaviour
 
 		}
 
-		// Runs only while count is exactly 13, a value checkTriggerHit never arms.
-		if (count == 13 && StartSpawnCars == true)
+		// Runs only while count is exactly 9; the second wave ends at two cars in all.
+		if (count == 9 && StartSpawnCars == true)
 		{
 			timer -= Time.deltaTime;
 			if (timer <= 0)
@@ -96,6 +97,7 @@ public class PoliceSpawner : MonoBehaviour
 				GameObject car = InstantiateCar(position3, Quaternion.identity);
 				car.GetComponent<SWS.splineMove>().startPoint = 1;
 				car.GetComponent<SWS.splineMove>().SetPath(SWS.WaypointManager.Paths["PL9"]);
+				spawnCount++;
 
 				delayTimer = UnityEngine.Random.Range(rangeTimer, rangeTimer2);
 				timer = delayTimer;
@@ -160,7 +162,7 @@ public class PoliceSpawner : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Arms spawning at counts 5 and 9; FixedUpdate only reacts to counts 5 and 13.
+	/// Arms spawning at counts 5 and 9, the two counts FixedUpdate reacts to.
 	/// </summary>
 	void checkTriggerHit() {
 
