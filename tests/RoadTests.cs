@@ -169,7 +169,7 @@ public class RoadTests : Scene
 			Assert.Equal(0, Count("EnemyCar"));
 			Assert.Same(car, spawner.InstantiateCar(new Vector3(0, 0, 560), Quaternion.identity));
 		});
-		Assert.Equal("Instantiated" + Environment.NewLine + "Set" + Environment.NewLine, log);
+		Assert.Equal("Instantiated\nSet\n", log);
 		Input.Set("Vertical", 1);
 		Host.Frame(1 / 60f);
 		Assert.Equal(-6.13f, spawner.transform.position.z);

@@ -16,6 +16,8 @@ public abstract class Scene
 		BusController.DestroyAllobjects = false;
 		BusController.AtBusStop = false;
 		RoadManager.busStopSpawner = false;
+		GooglePlayGames.PlayGamesPlatform.acceptSignIn = false;
+		GooglePlayGames.PlayGamesPlatform.Instance.localUser.authenticated = false;
 	}
 
 	protected static GameObject Make (string name, float x, float y, float z, params Type[] components)
@@ -65,7 +67,7 @@ public abstract class Scene
 		StringWriter log = new StringWriter();
 		Console.SetOut(log);
 		try { action(); } finally { Console.SetOut(was); }
-		return log.ToString();
+		return log.ToString().Replace(Environment.NewLine, "\n");
 	}
 
 	protected static void Near (float expected, float actual, float within = 0.01f)
