@@ -1,7 +1,6 @@
 // Plays the engine's part for both parts of the game: builds each scene in code as the engine's scene
 // would hold it, holds the throttle, steps frames and prints what came out.
 using System;
-using System.Reflection;
 using UnityEngine;
 
 static class Program
@@ -71,7 +70,7 @@ static class Program
 		GameObject destroyer = Make("Destroyer", 0, 0.5f, -30, typeof(Collider), typeof(buildingCarDestroyer));
 		destroyer.transform.eulerAngles = new Vector3(0, -90, 0);
 		destroyer.transform.localScale = new Vector3(30, 5, 1);
-		ShowFps fps = Make("ShowFps", 0, 0, 0, typeof(ShowFps)).GetComponent<ShowFps>();
+		Make("ShowFps", 0, 0, 0, typeof(ShowFps));
 
 		Input.Set("Vertical", 1);
 		float speed = 0;
@@ -93,8 +92,8 @@ static class Program
 				Console.WriteLine("t " + Time.time.ToString("f1") + ": car z " + car.transform.position.z.ToString("f1") + ", camera fov " +
 					cam.GetComponent<Camera>().fieldOfView.ToString("f1") + ", " + Count("Buildings", "EnemyCar", "reBuilder"));
 		}
-		GUIText text = (GUIText)typeof(ShowFps).GetField("gui", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fps);
-		Console.WriteLine("FPS text: " + text.text);
+		GameObject display = Array.Find(GameObject.FindGameObjectsWithTag("Untagged"), o => o.name == "FPS Display");
+		Console.WriteLine("FPS text: " + display.GetComponent<GUIText>().text);
 
 		Host.Reset();
 		Console.WriteLine("-- bus route (002_part)");
