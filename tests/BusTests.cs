@@ -95,8 +95,12 @@ public class BusTests : Scene
 		spawner.BusStops = Prefabs("BusStop", 1, typeof(Collider), typeof(BusStopMover));
 		Host.Frame(1 / 60f);
 		RoadManager.busStopSpawner = true;
+		BusStopSpawner.destroyBusStopSpawner();
 		Host.Frame(1 / 60f);
-		Assert.False(RoadManager.busStopSpawner);
+		Assert.Equal(0, Count("BusStop"));
+		BusStopSpawner.startBusStop();
+		Host.Frame(1 / 60f);
+		Assert.False(BusStopSpawner.createBusStop);
 		GameObject stop = GameObject.FindWithTag("BusStop");
 		Assert.Equal(20, stop.transform.position.z);
 		Make("Car", 0, 0, 20, 1);
