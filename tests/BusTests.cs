@@ -100,6 +100,7 @@ public class BusTests : Scene
 		Assert.Equal(0, Count("BusStop"));
 		BusStopSpawner.startBusStop();
 		Host.Frame(1 / 60f);
+		Assert.Equal(1, Count("BusStop"));
 		Assert.False(BusStopSpawner.createBusStop);
 		GameObject stop = GameObject.FindWithTag("BusStop");
 		Assert.Equal(20, stop.transform.position.z);
