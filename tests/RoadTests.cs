@@ -107,8 +107,9 @@ public class RoadTests : Scene
 	public void R4_MarkersDropWithThrottleAndTheCarTouchingOneSendsBuildingSpawnersBack ()
 	{
 		GameObject[] buildings = Prefabs("Buildings", 9, typeof(Collider));
-		buildingSpawnerLeft left = Spawner<buildingSpawnerLeft>(-10, 50, buildings);
+		// The right spawner runs first, and its reset must not take the left one's.
 		buildingSpawner right = Spawner<buildingSpawner>(10, 50, buildings);
+		buildingSpawnerLeft left = Spawner<buildingSpawnerLeft>(-10, 50, buildings);
 		Make("Markers", 0, 0.5f, 100, typeof(reBuildSpawner)).GetComponent<reBuildSpawner>().reBuild = Prefabs("reBuilder", 1, typeof(Collider))[0];
 		Input.Set("Vertical", 1);
 		Run(1.9f);
@@ -122,7 +123,7 @@ public class RoadTests : Scene
 		Assert.Equal(0, Count("reBuilder"));
 		Assert.Equal(-9, left.transform.position.z);
 		Assert.Equal(-9, right.transform.position.z);
-		Assert.False(CarControl.reBuild);
+		Assert.False(CarControl.reBuild || CarControl.reBuildLeft);
 	}
 
 	[Fact]

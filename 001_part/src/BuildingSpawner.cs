@@ -39,7 +39,7 @@ public class buildingSpawner : MonoBehaviour {
 		bool pressed =true ;
 		if (Input.GetButton("Vertical") == pressed){
 			moved = true;
-			// On a rebuild signal this spawner jumps back to z -9 and clears the shared flag.
+			// On its rebuild signal this spawner jumps back to z -9 and clears that signal.
 			if (CarControl.reBuild == pressed){
 				float resetPosition = -9.0f;
 				var pos = transform.position;

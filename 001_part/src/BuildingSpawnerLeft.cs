@@ -38,13 +38,14 @@ public class buildingSpawnerLeft : MonoBehaviour {
 		bool pressed =true ;
 		if (Input.GetButton("Vertical") == pressed){
 			moved = true;
-			// This one resets to z -9 but leaves the flag set; the right-side spawner clears it,
-			// so the two still reset together only if both read it in the same frame.
-			if (CarControl.reBuild == pressed){
+			// On its own rebuild signal this spawner jumps back to z -9 and clears that signal,
+			// whichever spawner runs first.
+			if (CarControl.reBuildLeft == pressed){
 				float resetPosition = -9.0f;
 				var pos = transform.position;
 				pos.z = resetPosition;
 				transform.position = pos;		
+				CarControl.reBuildLeft=false;
 			}
 			transform.Translate(new Vector3(1, 0, 0) * 15 * Time.deltaTime );
 			

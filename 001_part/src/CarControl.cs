@@ -24,6 +24,7 @@ public class CarControl : MonoBehaviour {
 
 	public bool braked = false;
 	public static bool reBuild = false;
+	public static bool reBuildLeft = false;
 	public static bool cleanBuild = false;
 	public float maxBrakeTorque = 100;
 
@@ -39,6 +40,7 @@ public class CarControl : MonoBehaviour {
 		GetComponent<Rigidbody>().centerOfMass = center;
 		// The static flags outlive scene reloads, so they are cleared here for each new run.
 		reBuild = false;
+		reBuildLeft = false;
 		cleanBuild = false;
 
 
@@ -164,10 +166,11 @@ public class CarControl : MonoBehaviour {
 	}
 
 	public virtual void OnCollisionEnter(Collision  col ) {
-		// Hitting a reBuilder marker raises the static flag the building spawners read, and
+		// Hitting a reBuilder marker raises a static flag for each building spawner, and
 		// consumes the marker.
 		if (col.gameObject.tag == "reBuilder") {
 					reBuild=true;	
+					reBuildLeft=true;
 					Destroy(col.gameObject);
 				}
 	}
