@@ -51,20 +51,20 @@ public class BusTests : Scene
 	[Fact]
 	public void B1_TheBusSteersToItsWaypointAndTriggersAdvanceAndWrap ()
 	{
-		BusMover bus = Add<BusMover>("Bus", 10, 0, typeof(Collider));
-		bus.transform.eulerAngles = new Vector3(0, 90, 0);
-		bus.waypoints = new[] { Make("Stop", 10, 0, 10).transform, Make("Stop", 30, 0, 0).transform };
-		Run(0.5f);
-		Assert.InRange(bus.transform.eulerAngles.y, 70, 89);
-		Make("Trigger", 10, bus.transform.position.y, 0, 1).GetComponent<Collider>().isTrigger = true;
-		Host.Frame(1 / 60f);
+		BusMover bus = Add<BusMover>("Bus", 0, 0, typeof(Collider));
+		bus.waypoints = new[] { Make("Stop", 10, 10, 0, 2).transform, Make("Stop", 0, 25, 0, 2).transform };
+		foreach (Transform stop in bus.waypoints)
+			stop.GetComponent<Collider>().isTrigger = true;
+		Run(1);
+		// Moving up its own Y axis, the bus turns right about Z toward the first stop.
+		Assert.InRange(bus.transform.eulerAngles.z, 300, 340);
+		Run(2);
 		Assert.Equal(1, Field<int>(bus, "WPindexPointer"));
-		Make("Trigger", 10, bus.transform.position.y, 0, 1).GetComponent<Collider>().isTrigger = true;
-		Host.Frame(1 / 60f);
+		Run(4);
 		Assert.Equal(0, Field<int>(bus, "WPindexPointer"));
 		BWayPoints nodes = Add<BWayPoints>("Nodes", 0, 0);
 		nodes.nodes = bus.waypoints;
-		Assert.Equal(30, nodes.GetNodePos(1).x);
+		Assert.Equal(25, nodes.GetNodePos(1).y);
 	}
 
 	[Fact]
@@ -248,7 +248,7 @@ public class BusTests : Scene
 		Times(60, () => { car.Dir(); right.Dir(); });
 		Near(-7, car.transform.position.z);
 		Assert.InRange(right.transform.position.z, -4.2f, -3);
-		Assert.InRange(car.GetComponent<AudioSource>().oneShots, 40, 42);
+		Assert.Equal(1, car.GetComponent<AudioSource>().oneShots);
 		Run(3);
 		Near(5.08f, left.transform.position.x);
 		Near(10, left.transform.position.z);
@@ -324,7 +324,8 @@ public class BusTests : Scene
 		Run(9.9f);
 		Assert.Equal(0, Count("Coin"));
 		Run(2);
-		Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Coin"));
+		// One burst of 20 at short gaps, then a pause.
+		Assert.Equal(20, Count("Coin"));
 		Assert.All(GameObject.FindGameObjectsWithTag("Coin"), c => Assert.Equal(2, Math.Abs(c.transform.position.x)));
 		PowerSpawner.startPowerup();
 		Run(1.1f);
@@ -342,6 +343,11 @@ public class BusTests : Scene
 		Assert.All(row, c => Assert.InRange(c.transform.position.x, 4, 5));
 		Times(4, () => rows.gameObject.SendMessage("spawnCoins"));
 		Assert.Equal(24, Count("Row"));
+		// After 20 coins the set rests for the calls that bring its count to 20 again.
+		Times(15, () => rows.gameObject.SendMessage("spawnCoins"));
+		Assert.Equal(24, Count("Row"));
+		rows.gameObject.SendMessage("spawnCoins");
+		Assert.Equal(30, Count("Row"));
 		Power2Spawner.startPowerup();
 		Times(61, () => { Host.Frame(1 / 60f); rows.gameObject.SendMessage("spawnCoins"); });
 		Assert.Equal(1, Count("Power2"));

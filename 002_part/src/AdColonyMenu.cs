@@ -5,9 +5,11 @@ public class AdColonyMenu: MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
+		// Kept across scene loads, so a later Start of this menu finds it and adds no other.
+		if (GameObject.Find("myInteGameObject"))
+			return;
 		GameObject go = new GameObject("myInteGameObject");
         go.AddComponent<AdColonyMenuAd>();
-        // Kept across scene loads; each Start of this menu adds another such object.
         DontDestroyOnLoad(go);
 
 		

@@ -33,10 +33,8 @@ public class BusMover : MonoBehaviour {
 		if(waypoint)
 		{
 			Vector3 heading = waypoint.position - transform.position;
-			Quaternion rotation = Quaternion.LookRotation(heading);
-			rotation.x = transform.rotation.x;
-			rotation.y = transform.rotation.y;
-			rotation.z = transform.rotation.z;
+			// Turns about the bus's own Z axis until its Y axis, along which it moves, faces the waypoint.
+			Quaternion rotation = Quaternion.LookRotation(transform.forward, heading);
 			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, turnSpeed * Time.deltaTime);               	
 			// Moves along the bus's own Y axis at speeds units per second.
 			transform.Translate(new Vector3(0,speeds * Time.deltaTime, 0));

@@ -53,9 +53,11 @@ public class CarsMover : MonoBehaviour
 								} else {
 												if (!change1 && !changeDir) {
                                                     transform.rotation = Quaternion.Euler(0, 0, 0);
+																	float lastZ = transform.localPosition.z;
 																	transform.Translate (new Vector3 (0, 0, -1) * speed * Time.deltaTime);
 																	position2 = transform.localPosition;
-																	if (position2.z <= -2.23f) {
+																	// The sound plays once, on the frame the car passes this z.
+																	if (position2.z <= -2.23f && lastZ > -2.23f) {
                                                                         float sndVol = 0.2f;
                                                                         audio.PlayOneShot(sound, sndVol);
 																	}

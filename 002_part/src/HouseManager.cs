@@ -41,7 +41,7 @@ public class HouseManager : MonoBehaviour
 	
 	/// <summary>
 	/// Reuses the first inactive pooled house. Otherwise it spawns one of prefabs 0 to 4, so
-	/// HousePrefabs needs five entries, and new houses get identity rotation.
+	/// HousePrefabs needs five entries. Both take the given rotation.
 	/// </summary>
 	GameObject InstantiateHouse(Vector3 position, Quaternion rotation)
 	{
@@ -56,7 +56,7 @@ public class HouseManager : MonoBehaviour
 		else
 		{
 			HouseNo = Random.Range(0,5);
-			instance = Instantiate(HousePrefabs[HouseNo], position, Quaternion.identity) as GameObject;
+			instance = Instantiate(HousePrefabs[HouseNo], position, rotation) as GameObject;
 			HousePool.Add(instance);
 		}
 		

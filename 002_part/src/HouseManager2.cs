@@ -87,9 +87,8 @@ public class HouseManager2 : MonoBehaviour
             // Picks an index from 0 to 4, so HousePrefabs must hold at least five designs.
             HouseNo = UnityEngine.Random.Range(0, 5);
 
-            // New houses spawn with identity rotation, unlike reused ones, which take the given
-            // rotation.
-            hous = Instantiate(HousePrefabs[HouseNo], position, Quaternion.identity) as GameObject;
+            // New houses take the given rotation, as reused ones do.
+            hous = Instantiate(HousePrefabs[HouseNo], position, rotation) as GameObject;
 
             HousePool.Add(hous);
 

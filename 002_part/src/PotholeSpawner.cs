@@ -170,8 +170,8 @@ using UnityEngine.UI;
 			{
 				// Picks index 0 or 1, so potholes needs at least two entries.
 				buildNo = UnityEngine.Random.Range(0, 2);
-				// A new pothole is turned by Angle, but a reused one takes the rotation passed in.
-				car = Instantiate(potholes[buildNo], position, Quaternion.Euler (0, Angle, 0)) as GameObject;
+				// A new pothole takes the rotation passed in, as a reused one does.
+				car = Instantiate(potholes[buildNo], position, rotation) as GameObject;
 
 				potholePool.Add(car);
 			}

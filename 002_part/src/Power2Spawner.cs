@@ -129,6 +129,11 @@ public class Power2Spawner : MonoBehaviour {
 					}
 
 				}
+				else {
+					// While a set rests, each call counts; checkhit2 ends the rest after 20.
+					countBuildingHit+= 1;
+					checkhit2();
+				}
 			}
 			else {
 				// Counts down only while spawnCoins is called each frame.
@@ -201,7 +206,7 @@ public class Power2Spawner : MonoBehaviour {
 
 	void checkhit()
 	{
-		// After 20 coins newSet blocks further rows; checkhit2 is never called, so it stays set.
+		// After 20 coins newSet blocks further rows until checkhit2 clears it.
 		if (countBuildingHit == 20)
 		{
 			newSet = true;

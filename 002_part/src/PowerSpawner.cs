@@ -76,8 +76,8 @@ public class PowerSpawner : MonoBehaviour {
 
 					timer -= Time.deltaTime;
 					pauseTimer -= Time.deltaTime;
-					// When the pause runs out, at most one coin is placed, then a new pause
-					// starts, so coins come about once per pause.
+					// When the pause runs out, coins come at short gaps until a burst of 20 has
+					// been placed; then a new pause starts.
 					if (pauseTimer <= 0)
 					{
 						if (timer <= 0)
@@ -96,8 +96,10 @@ public class PowerSpawner : MonoBehaviour {
 							timer = delayTimer;
 						}
 
-						pauseSpawnTimer = UnityEngine.Random.Range(pauseSpawnTimer2, pauseSpawnTimer3);
-						pauseTimer = pauseSpawnTimer;
+						if (newSet == true)
+						{
+							pauseTimer = UnityEngine.Random.Range(pauseSpawnTimer2, pauseSpawnTimer3);
+						}
 					}
 				}
 
@@ -119,8 +121,10 @@ public class PowerSpawner : MonoBehaviour {
 							timer = delayTimer;
 					}
 
-						pauseSpawnTimer = UnityEngine.Random.Range(pauseSpawnTimer2, pauseSpawnTimer3);
-						pauseTimer = pauseSpawnTimer;
+						if (newSet == false)
+						{
+							pauseTimer = UnityEngine.Random.Range(pauseSpawnTimer2, pauseSpawnTimer3);
+						}
 					}	
 				}
 			}

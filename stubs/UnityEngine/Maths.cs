@@ -87,12 +87,15 @@ namespace UnityEngine
 			return (float)(d < 0 ? d + 360.0 : d);
 		}
 
-		public static Quaternion LookRotation (Vector3 forward)
+		public static Quaternion LookRotation (Vector3 forward) { return LookRotation(forward, Vector3.up); }
+
+		// Z along forward, Y as near to upwards as it can be.
+		public static Quaternion LookRotation (Vector3 forward, Vector3 upwards)
 		{
 			if (forward.magnitude < 1e-6f)
 				return identity;
 			Vector3 f = forward / forward.magnitude;
-			Vector3 r = Vector3.Cross(Vector3.up, f);
+			Vector3 r = Vector3.Cross(upwards, f);
 			if (r.magnitude < 1e-6f)
 				r = Vector3.right;
 			r = r / r.magnitude;

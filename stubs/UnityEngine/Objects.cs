@@ -109,6 +109,11 @@ namespace UnityEngine
 				Host.Send(c, methodName, null);
 		}
 
+		public static GameObject Find (string name)
+		{
+			return Host.objects.Find(o => o.name == name && o.activeInHierarchy);
+		}
+
 		public static GameObject FindWithTag (string tag)
 		{
 			return Host.objects.Find(o => o.tag == tag && o.activeInHierarchy);
@@ -247,6 +252,8 @@ namespace UnityEngine
 		}
 
 		public Vector3 up { get { return rotation * Vector3.up; } }
+
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		// World size: the scales of this object and its parents multiplied.
 		internal Vector3 size
