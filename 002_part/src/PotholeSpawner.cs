@@ -205,7 +205,7 @@ using UnityEngine.UI;
 			{
 				// Random.Range(0, 1) always returns 0.
 				PoliceNo = UnityEngine.Random.Range(0, 1);
-				car = Instantiate(Police[PoliceNo], position, Quaternion.Euler (0, Angle, 0)) as GameObject;
+				car = Instantiate(Police[PoliceNo], position, rotation) as GameObject;
 
 				PolicePool.Add(car);
 			}
