@@ -36,7 +36,7 @@ static class Program
 	static void Main ()
 	{
 		UnityEngine.Random.InitState(7);
-		Console.WriteLine("-- road (001_part)");
+		Console.WriteLine("-- road");
 		Make("Ground", 0, -0.5f, 250, typeof(Collider)).transform.localScale = new Vector3(60, 1, 1000);
 		GameObject car = Make("Car", 0, 0.5f, 0, typeof(Rigidbody), typeof(Collider));
 		CarControl control = car.AddComponent<CarControl>();
@@ -96,7 +96,7 @@ static class Program
 		Console.WriteLine("FPS text: " + display.GetComponent<GUIText>().text);
 
 		Host.Reset();
-		Console.WriteLine("-- bus route (002_part)");
+		Console.WriteLine("-- bus route");
 		GameObject bus = Make("Bus", 0, 0, 0, typeof(Collider), typeof(BusMover));
 		bus.tag = "Car";
 		Transform[] route = new Transform[4];

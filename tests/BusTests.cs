@@ -4,7 +4,7 @@ using SWS;
 using UnityEngine;
 using Xunit;
 
-// The bus part (002_part): jobs B1 to B13, then the rules they rest on.
+// The bus part: a test for each job, then the rules the jobs rest on.
 public class BusTests : Scene
 {
 	static T Add<T> (string name, float x, float z, params Type[] also) where T : Component

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The road part (001_part): jobs R1 to R9, then the rules they rest on.
+// The road part: a test for each job, then the rules the jobs rest on.
 public class RoadTests : Scene
 {
 	static CarControl Car ()
