@@ -49,7 +49,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B1_TheBusSteersToItsWaypointAndTriggersAdvanceAndWrap ()
+	public void TheBusSteersToItsWaypointAndTriggersAdvanceAndWrap ()
 	{
 		BusMover bus = Add<BusMover>("Bus", 0, 0, typeof(Collider));
 		bus.waypoints = new[] { Make("Stop", 10, 10, 0, 2).transform, Make("Stop", 0, 25, 0, 2).transform };
@@ -68,7 +68,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B1_CollisionsHideTrafficTurnTheBusOnceAndDirFacesItsWay ()
+	public void CollisionsHideTrafficTurnTheBusOnceAndDirFacesItsWay ()
 	{
 		BusMover bus = Add<BusMover>("Bus", 0, 0, typeof(Collider));
 		bus.waypoints = new[] { Make("Stop", 0, 50, 0).transform };
@@ -86,7 +86,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B2_ARequestedStopIsPlacedAndTheBusReachingItStartsTheNextStage ()
+	public void ARequestedStopIsPlacedAndTheBusReachingItStartsTheNextStage ()
 	{
 		BuildingsSpawner buildings = Buildings();
 		BusstopLevelTwoGraphics graphics = Add<BusstopLevelTwoGraphics>("Sign", 0, 0, typeof(SpriteRenderer), typeof(ParticleSystem));
@@ -115,7 +115,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B2_SideStopsCloseGraphicsEndAndTheSpawnerReusesAHiddenStop ()
+	public void SideStopsCloseGraphicsEndAndTheSpawnerReusesAHiddenStop ()
 	{
 		GameObject side = Make("RSideBusStop", 0, 0, 0, 1);
 		Times(17, () => Child(side, 0));
@@ -154,7 +154,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B3_BuildingSetsSwitchAfter100And50AndLevelTwoTakesTheOtherSets ()
+	public void BuildingSetsSwitchAfter100And50AndLevelTwoTakesTheOtherSets ()
 	{
 		BuildingsSpawner spawner = Buildings();
 		Times(99, spawner.SpawnBuildings);
@@ -169,7 +169,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B3_StoppedSpawnersPlaceNothingAndPoolsReuseHiddenBuildings ()
+	public void StoppedSpawnersPlaceNothingAndPoolsReuseHiddenBuildings ()
 	{
 		BuildingsSpawner spawner = Buildings();
 		GameObject first = GameObject.FindWithTag("Set1");
@@ -190,7 +190,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B4_HousesChainAtTheirChildrenAndStreetLightsComeFromThePool ()
+	public void HousesChainAtTheirChildrenAndStreetLightsComeFromThePool ()
 	{
 		GameObject[] houses = Prefabs("House", 5);
 		foreach (GameObject house in houses)
@@ -220,7 +220,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B5_TreesComeFromThePoolAfterTwoSecondsThenEveryOneToTwo ()
+	public void TreesComeFromThePoolAfterTwoSecondsThenEveryOneToTwo ()
 	{
 		Add<TreeSpawner>("Trees", 0, 0).Trees = Prefabs("Tree", 2, typeof(Collider), typeof(TreesMover));
 		Run(1.9f);
@@ -237,7 +237,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B6_TrafficCarsDriveTheirWaysAndStopAtTheBus ()
+	public void TrafficCarsDriveTheirWaysAndStopAtTheBus ()
 	{
 		CarsMover car = Add<CarsMover>("Car", 0, 0, typeof(AudioSource), typeof(Collider));
 		CarsRightMover right = Add<CarsRightMover>("Right", 10, 0, typeof(Collider));
@@ -262,7 +262,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B7_PoliceWavesComeAtTriggerCountsFiveAndNineOnTheirPaths ()
+	public void PoliceWavesComeAtTriggerCountsFiveAndNineOnTheirPaths ()
 	{
 		Path("PL5", 0, 0, 0, 10);
 		Path("PL9", 0, 0, 20, 0);
@@ -294,7 +294,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B8_PotholesComeFortyAtATimeThenThirtyCallsRestAndStopStarts ()
+	public void PotholesComeFortyAtATimeThenThirtyCallsRestAndStopStarts ()
 	{
 		PotholeSpawner spawner = Add<PotholeSpawner>("Potholes", 0, 0);
 		spawner.potholes = Prefabs("Pothole", 2, typeof(PotholeMover));
@@ -314,7 +314,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B9_CoinsFallInTheLanesAndPowerUpsFollowStartPowerup ()
+	public void CoinsFallInTheLanesAndPowerUpsFollowStartPowerup ()
 	{
 		PowerSpawner coins = Add<PowerSpawner>("Coins", 0, 30);
 		coins.cars = Prefabs("Coin", 1);
@@ -354,7 +354,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B10_ShieldsAndEffectsSwitchWithTheirFlags ()
+	public void ShieldsAndEffectsSwitchWithTheirFlags ()
 	{
 		RuntimeAnimatorController on = new RuntimeAnimatorController(), off = new RuntimeAnimatorController();
 		Shield shield = Add<Shield>("Shield", 0, 0, typeof(Animator));
@@ -395,7 +395,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B11_SceneryScrollsMovesAndFitsTheScreen ()
+	public void SceneryScrollsMovesAndFitsTheScreen ()
 	{
 		Renderer ground = Add<ScrollControl>("Ground", 0, 0, typeof(Renderer)).GetComponent<Renderer>();
 		Add<GroundControl>("GroundControl", 0, 0, typeof(Renderer));
@@ -411,7 +411,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B12_SignInIsRefusedHereAndAcceptedOnlyWhenTheStandInIsSetTo ()
+	public void SignInIsRefusedHereAndAcceptedOnlyWhenTheStandInIsSetTo ()
 	{
 		Assert.Equal("Login failed\nLogin failed\n", Logged(() => { Add<Login>("Login", 0, 0); Host.Frame(1 / 60f); }));
 		PlayGamesPlatform.acceptSignIn = true;
@@ -420,7 +420,7 @@ public class BusTests : Scene
 	}
 
 	[Fact]
-	public void B13_TheMenuSetsUpAdsAndAZonePlaysOnlyWithAVideo ()
+	public void TheMenuSetsUpAdsAndAZonePlaysOnlyWithAVideo ()
 	{
 		Add<AdColonyMenu>("Menu", 0, 0);
 		Assert.Contains("startedd", Logged(() => Run(2 / 60f)));

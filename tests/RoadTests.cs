@@ -28,7 +28,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R1_ThrottleDrivesCoastingBrakesAndSteeringBlendsWithSpeed ()
+	public void ThrottleDrivesCoastingBrakesAndSteeringBlendsWithSpeed ()
 	{
 		CarControl car = Car();
 		car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 25);
@@ -48,7 +48,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R1_TopAndReverseSpeedCutTorqueAndTheHandbrakeOverridesThrottle ()
+	public void TopAndReverseSpeedCutTorqueAndTheHandbrakeOverridesThrottle ()
 	{
 		CarControl car = Car();
 		Input.Set("Vertical", 1);
@@ -66,7 +66,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R2_WheelMeshesSpinAndSteerWithTheirColliders ()
+	public void WheelMeshesSpinAndSteerWithTheirColliders ()
 	{
 		CarControl car = Car();
 		car.wheelFL.rpm = 60;
@@ -79,7 +79,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R2_WheelPositionPutsMeshesOnTheGroundOrAtFullDrop ()
+	public void WheelPositionPutsMeshesOnTheGroundOrAtFullDrop ()
 	{
 		CarControl car = Car();
 		Make("Ground", 0, -0.5f, 1.5f, typeof(Collider)).transform.localScale = new Vector3(4, 1, 1);
@@ -89,7 +89,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R3_PastZ450TheCarLoopsToZ10AndTrafficIsRemoved ()
+	public void PastZ450TheCarLoopsToZ10AndTrafficIsRemoved ()
 	{
 		CarControl car = Car();
 		Make("EnemyCar", 3, 0, 100, 1);
@@ -104,7 +104,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R4_MarkersDropWithThrottleAndTheCarTouchingOneSendsBuildingSpawnersBack ()
+	public void MarkersDropWithThrottleAndTheCarTouchingOneSendsBuildingSpawnersBack ()
 	{
 		GameObject[] buildings = Prefabs("Buildings", 9, typeof(Collider));
 		// The right spawner runs first, and its reset must not take the left one's.
@@ -127,7 +127,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R5_BuildingsComeEvery08SecondsWhileThrottleIsHeldAndMoveWithIt ()
+	public void BuildingsComeEvery08SecondsWhileThrottleIsHeldAndMoveWithIt ()
 	{
 		GameObject[] buildings = Prefabs("Buildings", 9, typeof(Collider));
 		buildingSpawnerLeft left = Spawner<buildingSpawnerLeft>(-10, 0, buildings);
@@ -143,7 +143,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R6_TrafficSpawnsWhileThrottleIsHeldAndMovesInItsLane ()
+	public void TrafficSpawnsWhileThrottleIsHeldAndMovesInItsLane ()
 	{
 		EnemyCarSpawner spawner = Spawner<EnemyCarSpawner>(4.548027f, 0, Prefabs("EnemyCar", 5, typeof(EnemyCarMover)));
 		Run(11);
@@ -159,7 +159,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R6_ThePoolReusesAReleasedCarAndTrafficWrapsPast550 ()
+	public void ThePoolReusesAReleasedCarAndTrafficWrapsPast550 ()
 	{
 		EnemyCarSpawner spawner = Spawner<EnemyCarSpawner>(4.548027f, 549.9f, Prefabs("EnemyCar", 5, typeof(EnemyCarMover)));
 		GameObject car = null;
@@ -178,7 +178,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R7_TheCarDestroyerFollowsAndRemovesTrafficAndBuildingsItTouches ()
+	public void TheCarDestroyerFollowsAndRemovesTrafficAndBuildingsItTouches ()
 	{
 		GameObject destroyer = Make("Destroyer", 0, 0, 0, typeof(Collider), typeof(buildingCarDestroyer));
 		destroyer.transform.eulerAngles = new Vector3(0, -90, 0);
@@ -191,7 +191,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R7_TheBuildingDestroyerLeavesTrafficAndTheCarDestroyerWrapsPast250 ()
+	public void TheBuildingDestroyerLeavesTrafficAndTheCarDestroyerWrapsPast250 ()
 	{
 		Make("Destroyer", 0, 0, 0, typeof(Collider), typeof(buildingDestroyerMover));
 		Make("EnemyCar", 0, 0, 0.5f, 1);
@@ -217,7 +217,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R8_TheCameraFollowsBehindAndWidensItsViewWithSpeed ()
+	public void TheCameraFollowsBehindAndWidensItsViewWithSpeed ()
 	{
 		CarCameraScript cam = Chase(20);
 		Vector3 back = cam.car.position - cam.transform.position;
@@ -229,7 +229,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R8_ReversingLeavesTheCameraYawAlone ()
+	public void ReversingLeavesTheCameraYawAlone ()
 	{
 		CarCameraScript cam = Chase(-5);
 		Vector3 back = cam.car.position - cam.transform.position;
@@ -239,7 +239,7 @@ public class RoadTests : Scene
 	}
 
 	[Fact]
-	public void R9_TheFpsDisplayShowsFrameTimeAndRateAndGoesWithItsOwner ()
+	public void TheFpsDisplayShowsFrameTimeAndRateAndGoesWithItsOwner ()
 	{
 		GameObject fps = Make("ShowFps", 0, 0, 0, typeof(ShowFps));
 		Run(1.1f);
