@@ -162,7 +162,7 @@ public class BuildingsSpawner : MonoBehaviour
 			// Range(0, 2) excludes 2, so only indices 0 and 1 of building are used here; the array
 			// needs at least two entries.
 			buildNo = Random.Range(0, 2);
-			car = Instantiate(building[buildNo], position, rotation) as GameObject;//create new one
+			car = Instantiate(building[buildNo], position, rotation);//create new one
 			// The pool only grows; objects become reusable once DestroyCar deactivates them.
 			carPool.Add(car);//add that car to the pool so that it can be used in future
 		}
@@ -192,7 +192,7 @@ public class BuildingsSpawner : MonoBehaviour
 		else
 		{
 			buildNo2 = Random.Range(0, 2);
-			car = Instantiate(building2[buildNo2], position, rotation) as GameObject;//create new one
+			car = Instantiate(building2[buildNo2], position, rotation);//create new one
 			carPool2.Add(car);//add that car to the pool so that it can be used in future
 		}
 
@@ -217,7 +217,7 @@ public class BuildingsSpawner : MonoBehaviour
 		else
 		{
 			buildNo3 = Random.Range(0, 2);
-			car = Instantiate(building3[buildNo3], position, rotation) as GameObject;//create new one
+			car = Instantiate(building3[buildNo3], position, rotation);//create new one
 			carPool3.Add(car);//add that car to the pool so that it can be used in future
 		}
 
@@ -242,7 +242,7 @@ public class BuildingsSpawner : MonoBehaviour
 		else
 		{
 			buildNo4 = Random.Range(0, 2);
-			car = Instantiate(building4[buildNo4], position, rotation) as GameObject;//create new one
+			car = Instantiate(building4[buildNo4], position, rotation);//create new one
 			carPool4.Add(car);//add that car to the pool so that it can be used in future
 		}
 

@@ -70,7 +70,7 @@ public class BusStopSpawner : MonoBehaviour {
 			// The upper bound is exclusive for ints, so this always picks index 0 and BusStops
 			// needs at least one entry.
 			buildNo = Random.Range (0, 0);
-			car = Instantiate (BusStops [buildNo], position, rotation) as GameObject;
+			car = Instantiate (BusStops [buildNo], position, rotation);
 			BusStopsPool.Add (car);
 		}
 		

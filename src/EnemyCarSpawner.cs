@@ -56,7 +56,7 @@ public class EnemyCarSpawner : MonoBehaviour {
 		}
 		else {
 			carNo = Random.Range(0,5);
-			car1 = (GameObject) Instantiate(carsPrefab[carNo],position,rotation);
+			car1 = Instantiate(carsPrefab[carNo],position,rotation);
 			carPool.Add (car1);
 			Debug.Log ("Instantiated");
 		}

@@ -56,7 +56,7 @@ public class HouseManager : MonoBehaviour
 		else
 		{
 			HouseNo = Random.Range(0,5);
-			instance = Instantiate(HousePrefabs[HouseNo], position, rotation) as GameObject;
+			instance = Instantiate(HousePrefabs[HouseNo], position, rotation);
 			HousePool.Add(instance);
 		}
 		

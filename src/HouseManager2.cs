@@ -88,7 +88,7 @@ public class HouseManager2 : MonoBehaviour
             HouseNo = UnityEngine.Random.Range(0, 5);
 
             // New houses take the given rotation, as reused ones do.
-            hous = Instantiate(HousePrefabs[HouseNo], position, rotation) as GameObject;
+            hous = Instantiate(HousePrefabs[HouseNo], position, rotation);
 
             HousePool.Add(hous);
 

@@ -71,7 +71,7 @@ public class LightManager : MonoBehaviour
             LightsNo = UnityEngine.Random.Range(0, 2);
 
             // New lights take the Angle yaw; reused lights take this object's rotation instead.
-            light = Instantiate(myLights[LightsNo], position, Quaternion.Euler(0f, Angle, 0f)) as GameObject;
+            light = Instantiate(myLights[LightsNo], position, Quaternion.Euler(0f, Angle, 0f));
 
             lightsPool.Add(light);
 

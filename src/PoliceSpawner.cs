@@ -139,7 +139,7 @@ public class PoliceSpawner : MonoBehaviour
 		{
 			// Random.Range with int bounds excludes the upper bound, so this always picks index 0.
 			buildNo = UnityEngine.Random.Range(0, 1);
-			car = Instantiate(Police[buildNo], position, rotation) as GameObject;
+			car = Instantiate(Police[buildNo], position, rotation);
 			PolicePool.Add(car);
 		}
 

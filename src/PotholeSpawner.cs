@@ -171,7 +171,7 @@ using UnityEngine.UI;
 				// Picks index 0 or 1, so potholes needs at least two entries.
 				buildNo = UnityEngine.Random.Range(0, 2);
 				// A new pothole takes the rotation passed in, as a reused one does.
-				car = Instantiate(potholes[buildNo], position, rotation) as GameObject;
+				car = Instantiate(potholes[buildNo], position, rotation);
 
 				potholePool.Add(car);
 			}
@@ -205,7 +205,7 @@ using UnityEngine.UI;
 			{
 				// Random.Range(0, 1) always returns 0.
 				PoliceNo = UnityEngine.Random.Range(0, 1);
-				car = Instantiate(Police[PoliceNo], position, rotation) as GameObject;
+				car = Instantiate(Police[PoliceNo], position, rotation);
 
 				PolicePool.Add(car);
 			}

@@ -169,7 +169,7 @@ public class Power2Spawner : MonoBehaviour {
 		} else {
 			// Always 0, so only cars[0] is used.
 			carNo = UnityEngine.Random.Range (0, 1);
-			car = Instantiate (cars [carNo], position, rotation) as GameObject;
+			car = Instantiate (cars [carNo], position, rotation);
 
 
 			carPool.Add (car);
@@ -193,7 +193,7 @@ public class Power2Spawner : MonoBehaviour {
 			power.SetActive (true);
 		} else {
 			PowerNo = UnityEngine.Random.Range (0, 1);
-			power = Instantiate (Powerup [PowerNo], position, rotation) as GameObject;
+			power = Instantiate (Powerup [PowerNo], position, rotation);
 			PowerPool.Add (power);
 		}
 

@@ -164,7 +164,7 @@ public class PowerSpawner : MonoBehaviour {
 		} else {
 			// Always 0, so only cars[0] is used.
 			carNo = UnityEngine.Random.Range (0, 1);
-			car = Instantiate (cars [carNo], position, rotation) as GameObject;
+			car = Instantiate (cars [carNo], position, rotation);
 
 
 			carPool.Add (car);
@@ -188,7 +188,7 @@ public class PowerSpawner : MonoBehaviour {
 			power.SetActive (true);
 		} else {
 			PowerNo = UnityEngine.Random.Range (0, 1);
-			power = Instantiate (Powerup [PowerNo], position, rotation) as GameObject;
+			power = Instantiate (Powerup [PowerNo], position, rotation);
 			PowerPool.Add (power);
 		}
 

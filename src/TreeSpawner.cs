@@ -85,7 +85,7 @@ public class TreeSpawner : MonoBehaviour {
             // needs at least two entries.
             buildNo = Random.Range(0, 2);
 
-            car = Instantiate(Trees[buildNo], position, rotation) as GameObject;
+            car = Instantiate(Trees[buildNo], position, rotation);
             treePool.Add(car);
         }
         return car;
