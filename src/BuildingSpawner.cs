@@ -21,12 +21,10 @@ public class buildingSpawner : MonoBehaviour {
 		if (moved == true) {
 			timer -= Time.deltaTime;
 			if (timer <= 0){
-				Vector3 s;
-				s = new Vector3(transform.position.x,transform.position.y,transform.position.z);
 			// Integer range gives indexes 0 to 8, so buildings needs at least nine entries.
 			buildingNo = Random.Range(0,9);
 				//parameters of the function of instatiate
-				Instantiate(buildings[buildingNo],s,transform.rotation);
+				Instantiate(buildings[buildingNo],transform.position,transform.rotation);
 				delayTimer = 0.8f;
 				timer = delayTimer;
 				
@@ -36,11 +34,10 @@ public class buildingSpawner : MonoBehaviour {
 	}
 	
 	public virtual void moveSpawner(){
-		bool pressed =true ;
-		if (Input.GetButton("Vertical") == pressed){
+		if (Input.GetButton("Vertical")){
 			moved = true;
 			// On its rebuild signal this spawner jumps back to z -9 and clears that signal.
-			if (CarControl.reBuild == pressed){
+			if (CarControl.reBuild){
 				float resetPosition = -9.0f;
 				var pos = transform.position;
 				pos.z = resetPosition;

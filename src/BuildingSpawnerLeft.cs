@@ -21,11 +21,9 @@ public class buildingSpawnerLeft : MonoBehaviour {
 		if (moved == true) {
 			timer -= Time.deltaTime;
 			if (timer <= 0){
-				Vector3 s;
-				s = new Vector3(transform.position.x,transform.position.y,transform.position.z);
 			buildingNo = Random.Range(0,9);
 				//parameters of the function of instatiate
-				Instantiate(buildings[buildingNo],s,transform.rotation);
+				Instantiate(buildings[buildingNo],transform.position,transform.rotation);
 				delayTimer = 0.8f;
 				timer = delayTimer;
 				
@@ -35,12 +33,11 @@ public class buildingSpawnerLeft : MonoBehaviour {
 	}
 	
 	public virtual void moveSpawner(){
-		bool pressed =true ;
-		if (Input.GetButton("Vertical") == pressed){
+		if (Input.GetButton("Vertical")){
 			moved = true;
 			// On its own rebuild signal this spawner jumps back to z -9 and clears that signal,
 			// whichever spawner runs first.
-			if (CarControl.reBuildLeft == pressed){
+			if (CarControl.reBuildLeft){
 				float resetPosition = -9.0f;
 				var pos = transform.position;
 				pos.z = resetPosition;

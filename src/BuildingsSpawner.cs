@@ -78,9 +78,8 @@ public class BuildingsSpawner : MonoBehaviour
                 {
                     if (!newSet)
                     {
-                        Vector3 buildingSpawnPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
                         buildNo = Random.Range(0, 4);
-                        InstantiateCar(buildingSpawnPosition, transform.rotation);
+                        InstantiateCar(transform.position, transform.rotation);
 
                         // One counter serves both sets: 100 spawns from the first set turn newSet
                         // on, then 50 from the second turn it off, a 150-spawn cycle.
@@ -91,9 +90,8 @@ public class BuildingsSpawner : MonoBehaviour
                     else
                     {
 
-                        Vector3 buildingSpawnPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
                         buildNo2 = Random.Range(0, 4);
-                        InstantiateCar2(buildingSpawnPosition, transform.rotation);
+                        InstantiateCar2(transform.position, transform.rotation);
                         countBuildingHit += 1;
                         checkhit2();
                     }
@@ -102,8 +100,7 @@ public class BuildingsSpawner : MonoBehaviour
 
                     if (!newSet)
                     {
-                        Vector3 buildingSpawnPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-                        InstantiateCar3(buildingSpawnPosition, transform.rotation);
+                        InstantiateCar3(transform.position, transform.rotation);
                         countBuildingHit += 1;
                         checkhit();
 
@@ -111,9 +108,8 @@ public class BuildingsSpawner : MonoBehaviour
                     else
                     {
 
-                        Vector3 buildingSpawnPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
                         buildNo4 = Random.Range(0, 4);
-                        InstantiateCar4(buildingSpawnPosition, transform.rotation);
+                        InstantiateCar4(transform.position, transform.rotation);
                         countBuildingHit += 1;
                         checkhit2();
                     }

@@ -45,8 +45,7 @@ public class BusStopSpawner : MonoBehaviour {
 		// stop the spawn.
 		if(RoadManager.busStopSpawner == true)
 		{
-			Vector3 newPos = new Vector3 (transform.position.x, transform.position.y , transform.position.z);
-			InstantiateCar (newPos, transform.rotation);
+			InstantiateCar (transform.position, transform.rotation);
 		}
 	}
 

@@ -72,9 +72,7 @@ public class CarControl : MonoBehaviour {
 			//Reset position
 			transform.position = new Vector3(transform.position.x, transform.position.y, 10);
 			if (transform.position.z == 10){
-			GameObject[] enemyCars;	
-			enemyCars = GameObject.FindGameObjectsWithTag("EnemyCar");
-				foreach (GameObject enemyCar in enemyCars){
+				foreach (GameObject enemyCar in GameObject.FindGameObjectsWithTag("EnemyCar")){
 					Destroy(enemyCar);
 				}
 			}

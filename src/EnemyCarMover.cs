@@ -16,10 +16,7 @@ public class EnemyCarMover : MonoBehaviour {
 	/// driving.
 	/// </summary>
 	public virtual void moveSpawner() {
-		bool moved = true;	
-		if (Input.GetButton("Vertical") == moved) {
-			GameObject EnemyCar;
-			EnemyCar = GameObject.FindWithTag("EnemyCar");
+		if (Input.GetButton("Vertical")) {
 			// Lane checks use exact float equality, so they match only when x holds exactly that
 			// value.
 			if (transform.position.x == 4.548027f){

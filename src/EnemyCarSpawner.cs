@@ -24,12 +24,10 @@ public class EnemyCarSpawner : MonoBehaviour {
 		if (moved == true) {
 			timer -= Time.deltaTime;
 			if (timer <= 0){
-				Vector3 s;
-				s = new Vector3(transform.position.x,transform.position.y,transform.position.z);
 			// Random.Range with ints excludes the top value, so indexes 0 to 4; carsPrefab needs
 			// at least five entries.
 			carNo = Random.Range(0,5);
-				Instantiate(carsPrefab[carNo],s,transform.rotation);
+				Instantiate(carsPrefab[carNo],transform.position,transform.rotation);
 				// Integer Random.Range returns only 6, 7, 8 or 9 seconds.
 				delayTimer = Random.Range(6,10);
 				timer = delayTimer;
@@ -70,8 +68,7 @@ public class EnemyCarSpawner : MonoBehaviour {
 	}
 	
 	public virtual void moveSpawner() {
-		bool pressed = true ;
-		if (Input.GetButton("Vertical") == pressed) {
+		if (Input.GetButton("Vertical")) {
 			moved=true;
 			// The spawner advances at 15 units per second while throttle is held and wraps past z
 			// 550 back to z -6.13.

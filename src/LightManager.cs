@@ -39,8 +39,7 @@ public class LightManager : MonoBehaviour
     public void SpawnLight()
     {
 
-        Vector3 position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-        InstantiateLights(position, transform.rotation);
+        InstantiateLights(transform.position, transform.rotation);
 
     }
 

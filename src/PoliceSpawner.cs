@@ -64,9 +64,7 @@ public class PoliceSpawner : MonoBehaviour
 			timer -= Time.deltaTime;
 			if (timer <= 0)
 			{
-				Vector3 position3 = new Vector3(transform.position.x,
-				                               transform.position.y, transform.position.z);
-				GameObject car = InstantiateCar(position3, Quaternion.identity);
+				GameObject car = InstantiateCar(transform.position, Quaternion.identity);
 				car.GetComponent<SWS.splineMove>().startPoint = 1;
 				car.GetComponent<SWS.splineMove>().SetPath(SWS.WaypointManager.Paths["PL5"]);
 				spawnCount++;
@@ -92,9 +90,7 @@ public class PoliceSpawner : MonoBehaviour
 			timer -= Time.deltaTime;
 			if (timer <= 0)
 			{
-				Vector3 position3 = new Vector3(transform.position.x,
-				                                transform.position.y, transform.position.z);
-				GameObject car = InstantiateCar(position3, Quaternion.identity);
+				GameObject car = InstantiateCar(transform.position, Quaternion.identity);
 				car.GetComponent<SWS.splineMove>().startPoint = 1;
 				car.GetComponent<SWS.splineMove>().SetPath(SWS.WaypointManager.Paths["PL9"]);
 				spawnCount++;

@@ -85,9 +85,7 @@ using UnityEngine.UI;
 					// count.
 					if (newSet == false) { 
 				
-					Vector3 position3 = new Vector3(transform.position.x,
-						transform.position.y, transform.position.z );
-					InstantiateCar (position3, transform.rotation);
+					InstantiateCar (transform.position, transform.rotation);
 						countBuildingHit+= 1;
 						checkhit();
 

@@ -28,11 +28,8 @@ public class TreeSpawner : MonoBehaviour {
             timer -= Time.deltaTime;
             if (timer <= 0)
             {
-                // This the Position where we want to spawn our trees
-                Vector3 CarPosition = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
-
                 // instantiating a random tree
-                InstantiateCar(CarPosition, transform.rotation);
+                InstantiateCar(transform.position, transform.rotation);
                 countBuildingHit += 1;
                 checkhit();
 

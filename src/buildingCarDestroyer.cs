@@ -19,8 +19,7 @@ public class buildingCarDestroyer : MonoBehaviour {
 	/// 250 to -30.
 	/// </summary>
 	public virtual void moveSpawner() {
-		bool pressed = true;	
-		if (Input.GetButton("Vertical") == pressed) {
+		if (Input.GetButton("Vertical")) {
 			moved=true;	
 			transform.Translate(new Vector3(1, 0, 0) * 15 * Time.deltaTime );
 			if (transform.position.z >=250){

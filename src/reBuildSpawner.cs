@@ -21,9 +21,7 @@ public  class reBuildSpawner : MonoBehaviour {
 		if (moved == true) {
 			timer -= Time.deltaTime;
 			if (timer <= 0){
-				Vector3 s;
-				s = new Vector3(transform.position.x,transform.position.y,transform.position.z);
-				Instantiate(reBuild, s , transform.rotation);
+				Instantiate(reBuild, transform.position, transform.rotation);
 				delayTimer = 20;
 				timer = delayTimer;
 			}
@@ -31,9 +29,8 @@ public  class reBuildSpawner : MonoBehaviour {
 		moveSpawner ();
 	}
 	public virtual void moveSpawner(){
-		bool pressed = true;
 		// The timer counts down only while throttle is held, pausing when it is released.
-		if (Input.GetButton("Vertical") == pressed) {
+		if (Input.GetButton("Vertical")) {
 			moved = true;
 		}else{
 			moved =false;
