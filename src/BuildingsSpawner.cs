@@ -56,11 +56,7 @@ public class BuildingsSpawner : MonoBehaviour
 
         createBuildings = true;
         level2Buildings = false;
-        // Runs once, placing a single building when the scene starts.
-        for (int iii = 0; iii < 1; iii++)
-        {
-            SpawnBuildings();
-        }
+        SpawnBuildings();
     }
 
     // Update is called once per frame

@@ -31,10 +31,8 @@ public class BusStopSpawner : MonoBehaviour {
         if (RoadManager.busStopSpawner == true)
         {
 			count++;
-			for (int a = 0; a < 1; a++) {
-				BusStop();
-                RoadManager.busStopSpawner = false;
-			}
+			BusStop();
+			RoadManager.busStopSpawner = false;
 		}
 
 	}

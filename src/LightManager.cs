@@ -17,13 +17,7 @@ public class LightManager : MonoBehaviour
     void Start()
     {
 
-        // Runs once, so a single light is placed at this object's position.
-        for (int i = 0; i < 1; i++)
-        {
-
-            SpawnLight();
-
-        }
+        SpawnLight();
 
 
     }

@@ -54,11 +54,7 @@ using UnityEngine.UI;
 			ShowPolice = false;
 
 			Policetimer = 5f;
-			// Runs once, so only one pothole is placed at start.
-			for (int i = 0; i < 1; i++)
-			{
-				SpawnPotholes();
-			}
+			SpawnPotholes();
 
 		}
 

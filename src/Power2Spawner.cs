@@ -65,8 +65,6 @@ public class Power2Spawner : MonoBehaviour {
 
 		// Starts at -1 so the first coin gets zPos 0.
 		numb = -1;
-		for (int i = 0; i < 1; i++) {
-		}
 
 	}
 	
@@ -95,17 +93,11 @@ public class Power2Spawner : MonoBehaviour {
 
 					
 
-						for (int y = 0; y < 1; y++) {
+						numb++;
+						Debug.Log ("sdf" + numb);
 
-							numb++;
-							Debug.Log ("sdf" + numb);
-						
-
-							// numb is never reset, so each later call keeps stepping further along
-							// z.
-							zPos = numb * 3.5f;
-
-						}
+						// numb is never reset, so each later call keeps stepping further along z.
+						zPos = numb * 3.5f;
 							
 
 					
