@@ -44,11 +44,11 @@ public class buildingSpawner : MonoBehaviour {
 				transform.position = pos;	
 				CarControl.reBuild=false;
 			}
-			transform.Translate(new Vector3(-1, 0, 0) * 15 * Time.deltaTime );
+			transform.Translate(Vector3.left * 15 * Time.deltaTime );
 
 		}else{
 			moved = false;
-			transform.Translate( new Vector3 (0, 0, 0));
+			transform.Translate(Vector3.zero);
 		}
 	}
 }

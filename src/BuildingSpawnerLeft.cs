@@ -44,11 +44,11 @@ public class buildingSpawnerLeft : MonoBehaviour {
 				transform.position = pos;		
 				CarControl.reBuildLeft=false;
 			}
-			transform.Translate(new Vector3(1, 0, 0) * 15 * Time.deltaTime );
+			transform.Translate(Vector3.right * 15 * Time.deltaTime );
 			
 		}else{
 			moved = false;
-			transform.Translate( new Vector3 (0, 0, 0));
+			transform.Translate(Vector3.zero);
 		}
 	}
 }

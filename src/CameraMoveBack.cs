@@ -97,7 +97,7 @@ public class CameraMoveBack : MonoBehaviour
 		}
 		else
 		{
-			transform.Translate(new Vector3(0, 0, 1) * Time.deltaTime);
+			transform.Translate(Vector3.forward * Time.deltaTime);
 		}
 	}
 	
@@ -117,7 +117,7 @@ public class CameraMoveBack : MonoBehaviour
 		}
 		else
 		{
-			transform.Translate(new Vector3(0, 0, -1) * Time.deltaTime);
+			transform.Translate(Vector3.back * Time.deltaTime);
 		}
 	}
 	
@@ -147,7 +147,7 @@ public class CameraMoveBack : MonoBehaviour
 		}
 		else
 		{
-			transform.Translate(new Vector3(0, 0, 1) * Time.deltaTime);
+			transform.Translate(Vector3.forward * Time.deltaTime);
 		}
 	}
 	
@@ -167,7 +167,7 @@ public class CameraMoveBack : MonoBehaviour
 		}
 		else
 		{
-			transform.Translate(new Vector3(0, 0, -1) * Time.deltaTime);
+			transform.Translate(Vector3.back * Time.deltaTime);
 		}
 	}
 }

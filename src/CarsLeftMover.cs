@@ -38,7 +38,7 @@ public class CarsLeftMover : MonoBehaviour {
         if (changeDir == false)
 		{
 			float theSwitch = speed3[Random.Range(0,speed3.Length)];
-			transform.Translate(new Vector3(0, 0, -1) * theSwitch * Time.deltaTime);
+			transform.Translate(Vector3.back * theSwitch * Time.deltaTime);
 		}
 		else
 		{

@@ -39,7 +39,7 @@ public class CarsMover : MonoBehaviour
 								if (change1) {
 												if (!MoveForward && !changeDir) {
                                                     transform.rotation = Quaternion.Euler(0, -180, 0);
-																	transform.Translate (new Vector3 (0, 0, 1) * speed2 * Time.deltaTime);
+																	transform.Translate (Vector3.forward * speed2 * Time.deltaTime);
 																	position2 = transform.localPosition;
 																	// The sound plays on every frame the car is at or
 																	// past this z, not just once.
@@ -52,9 +52,9 @@ public class CarsMover : MonoBehaviour
 												}
 								} else {
 												if (!change1 && !changeDir) {
-                                                    transform.rotation = Quaternion.Euler(0, 0, 0);
+                                                    transform.rotation = Quaternion.identity;
 																	float lastZ = transform.localPosition.z;
-																	transform.Translate (new Vector3 (0, 0, -1) * speed * Time.deltaTime);
+																	transform.Translate (Vector3.back * speed * Time.deltaTime);
 																	position2 = transform.localPosition;
 																	// The sound plays once, on the frame the car passes this z.
 																	if (position2.z <= -2.23f && lastZ > -2.23f) {

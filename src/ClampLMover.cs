@@ -14,7 +14,7 @@ public class ClampLMover : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{	
-		transform.Translate(new Vector3(0, 1, 0) * speed * Time.deltaTime);
+		transform.Translate(Vector3.up * speed * Time.deltaTime);
 		position = transform.localPosition;
 		
 		// Past local z 87 the clamp faces Euler(270,270,0); either way it moves twice per frame, 6
@@ -22,11 +22,11 @@ public class ClampLMover : MonoBehaviour
 		if(position.z >= 87)
 		{
 			transform.rotation = Quaternion.Euler(270,270,0);
-			transform.Translate(new Vector3(0, 1, 0) * speed * Time.deltaTime);
+			transform.Translate(Vector3.up * speed * Time.deltaTime);
 		}	
 		else
 		{
-			transform.Translate(new Vector3(0, 1, 0) * speed * Time.deltaTime);
+			transform.Translate(Vector3.up * speed * Time.deltaTime);
 		}		
 	}
 }

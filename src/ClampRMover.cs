@@ -14,7 +14,7 @@ public class ClampRMover : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{	
-		transform.Translate(new Vector3(0, 1, 0) * speed * Time.deltaTime);
+		transform.Translate(Vector3.up * speed * Time.deltaTime);
 		position = transform.localPosition;
 	
 		
@@ -23,11 +23,11 @@ public class ClampRMover : MonoBehaviour
 		if(position.z >= 82.3f)
 		{
 			transform.rotation = Quaternion.Euler(270,270,0);
-			transform.Translate(new Vector3(0, 1, 0) * speed * Time.deltaTime);
+			transform.Translate(Vector3.up * speed * Time.deltaTime);
 		}
 		else
 		{
-			transform.Translate(new Vector3(0, 1, 0) * speed * Time.deltaTime);
+			transform.Translate(Vector3.up * speed * Time.deltaTime);
 		}		
 	}
 }

@@ -20,14 +20,14 @@ public class EnemyCarMover : MonoBehaviour {
 			// Lane checks use exact float equality, so they match only when x holds exactly that
 			// value.
 			if (transform.position.x == 4.548027f){
-				transform.Translate(new Vector3(0, 0, -1) * 18 * Time.deltaTime);
+				transform.Translate(Vector3.back * 18 * Time.deltaTime);
 				if (transform.position.x == 10.64f){
 					transform.rotation = Quaternion.Euler(0,180,0);
 					}
 			}
 			else {
 				if (transform.position.x == 10.64f){
-					transform.Translate(new Vector3(0, 0, -1) * 5 * Time.deltaTime);
+					transform.Translate(Vector3.back * 5 * Time.deltaTime);
 					if (transform.position.x == 10.64f){
 						transform.rotation = Quaternion.Euler(0,-180,0);
 					}

@@ -72,7 +72,7 @@ public class EnemyCarSpawner : MonoBehaviour {
 			moved=true;
 			// The spawner advances at 15 units per second while throttle is held and wraps past z
 			// 550 back to z -6.13.
-			transform.Translate(new Vector3(0, 0, 1) * 15 * Time.deltaTime);
+			transform.Translate(Vector3.forward * 15 * Time.deltaTime);
 			if (transform.position.z >=550){
 				float resetPosition = -6.13f;
 				Vector3 po;
@@ -82,7 +82,7 @@ public class EnemyCarSpawner : MonoBehaviour {
 			}
 		}else{
 			moved=false;
-			transform.Translate( new Vector3(0, 0, 0));
+			transform.Translate(Vector3.zero);
 		}
 	}
 }

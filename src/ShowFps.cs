@@ -36,7 +36,7 @@ public class ShowFps : MonoBehaviour
 			{
 				GameObject go = new GameObject("FPS Display", typeof(GUIText));
 				go.hideFlags = HideFlags.HideAndDontSave;
-				go.transform.position = new Vector3(0,0,0);
+				go.transform.position = Vector3.zero;
 				gui = go.GetComponent<GUIText>();
 				gui.pixelOffset = new Vector2(5, 55);
 			}

@@ -21,7 +21,7 @@ public class buildingCarDestroyer : MonoBehaviour {
 	public virtual void moveSpawner() {
 		if (Input.GetButton("Vertical")) {
 			moved=true;	
-			transform.Translate(new Vector3(1, 0, 0) * 15 * Time.deltaTime );
+			transform.Translate(Vector3.right * 15 * Time.deltaTime );
 			if (transform.position.z >=250){
 				float resetPosition = -30.0f;
 				var pos = transform.position;
@@ -30,7 +30,7 @@ public class buildingCarDestroyer : MonoBehaviour {
 			}
 		}else{
 			moved=false;
-			transform.Translate(new Vector3(0, 0, 0));
+			transform.Translate(Vector3.zero);
 		}
 	}
 	
