@@ -43,35 +43,35 @@ public class BusStopSpawner : MonoBehaviour {
 		// stop the spawn.
 		if(RoadManager.busStopSpawner == true)
 		{
-			InstantiateCar (transform.position, transform.rotation);
+			InstantiateBusStop (transform.position, transform.rotation);
 		}
 	}
 
-	bool IsCarFree (GameObject car)
+	bool IsBusStopFree (GameObject busStop)
 	{
-		return !car.activeInHierarchy;
+		return !busStop.activeInHierarchy;
 	}
 	
-	GameObject InstantiateCar (Vector3 position, Quaternion rotation)
+	GameObject InstantiateBusStop (Vector3 position, Quaternion rotation)
 	{
 		// Reuses the first inactive stop; a new one is created only when every pooled stop is
 		// active.
-		var car = BusStopsPool.Find (IsCarFree);
+		var busStop = BusStopsPool.Find (IsBusStopFree);
 		
-		if (car) {
-			car.transform.position = position;
-			car.transform.rotation= rotation;
-			car.SetActive (true);
+		if (busStop) {
+			busStop.transform.position = position;
+			busStop.transform.rotation= rotation;
+			busStop.SetActive (true);
 			
 		} else {
 			// The upper bound is exclusive for ints, so this always picks index 0 and BusStops
 			// needs at least one entry.
 			buildNo = Random.Range (0, 0);
-			car = Instantiate (BusStops [buildNo], position, rotation);
-			BusStopsPool.Add (car);
+			busStop = Instantiate (BusStops [buildNo], position, rotation);
+			BusStopsPool.Add (busStop);
 		}
 		
-		return car;
+		return busStop;
 	}
 	
 	void DestroyCar (GameObject car)

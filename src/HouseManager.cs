@@ -34,9 +34,9 @@ public class HouseManager : MonoBehaviour
 		CurrentHouse = InstantiateHouse(CurrentHouse.transform.GetChild(0).transform.GetChild(0).position, Quaternion.Euler(0,Angle,0));
 	}
 	
-	bool IslightsFree(GameObject lights)
+	bool IsHouseFree(GameObject house)
 	{
-		return !lights.activeInHierarchy;
+		return !house.activeInHierarchy;
 	}
 	
 	/// <summary>
@@ -45,7 +45,7 @@ public class HouseManager : MonoBehaviour
 	/// </summary>
 	GameObject InstantiateHouse(Vector3 position, Quaternion rotation)
 	{
-		GameObject instance = HousePool.Find(IslightsFree);
+		GameObject instance = HousePool.Find(IsHouseFree);
 		
 		if(instance)
 		{

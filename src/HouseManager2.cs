@@ -60,10 +60,10 @@ public class HouseManager2 : MonoBehaviour
 
     }
 
-    private bool IslightsFree(GameObject lights)
+    private bool IsHouseFree(GameObject house)
     {
 
-        return !lights.activeInHierarchy;
+        return !house.activeInHierarchy;
 
     }
 
@@ -72,13 +72,13 @@ public class HouseManager2 : MonoBehaviour
 
         // Reuses the first pooled house that is inactive in the hierarchy; a new one is built only
         // when none is free.
-        GameObject hous = HousePool.Find(IslightsFree);
-        if (hous)
+        GameObject house = HousePool.Find(IsHouseFree);
+        if (house)
         {
 
-            hous.transform.position = position;
-            hous.transform.rotation = rotation;
-            hous.SetActive(true);
+            house.transform.position = position;
+            house.transform.rotation = rotation;
+            house.SetActive(true);
         }
 
         else
@@ -88,13 +88,13 @@ public class HouseManager2 : MonoBehaviour
             HouseNo = UnityEngine.Random.Range(0, 5);
 
             // New houses take the given rotation, as reused ones do.
-            hous = Instantiate(HousePrefabs[HouseNo], position, rotation);
+            house = Instantiate(HousePrefabs[HouseNo], position, rotation);
 
-            HousePool.Add(hous);
+            HousePool.Add(house);
 
         }
 
-        return hous;
+        return house;
     }
 
     void DestroyCar(GameObject car)

@@ -37,10 +37,10 @@ public class LightManager : MonoBehaviour
 
     }
 
-    private bool IslightsFree(GameObject lights)
+    private bool IsLightFree(GameObject light)
     {
 
-        return !lights.activeInHierarchy;
+        return !light.activeInHierarchy;
 
     }
 
@@ -48,7 +48,7 @@ public class LightManager : MonoBehaviour
     {
 
         // Reuses the first pooled light that is inactive in the hierarchy before creating another.
-        GameObject light = lightsPool.Find(IslightsFree);
+        GameObject light = lightsPool.Find(IsLightFree);
         if (light)
         {
 

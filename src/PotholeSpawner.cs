@@ -35,10 +35,10 @@ using UnityEngine.UI;
 
 		private bool newSet;
 		public float Angle;
-		private int countBuildingHit;
+		private int setCount;
 
 		public static float speed2 = 3f;
-		private static bool createBuildings = true;
+		private static bool createPotholes = true;
 
 
 		// Use this for initialization
@@ -50,7 +50,7 @@ using UnityEngine.UI;
 			newBuildingTimer = newBuildingsDelayTimer;
 	
 			newSet = false;
-			createBuildings = true;
+			createPotholes = true;
 			ShowPolice = false;
 
 			Policetimer = 5f;
@@ -73,7 +73,7 @@ using UnityEngine.UI;
 		{
 
 			// Nothing here happens after stopPotholes until startBuildings is called.
-			if (createBuildings == true )
+			if (createPotholes == true )
 			{
 				if (ShowPolice == false)
 				{
@@ -81,8 +81,8 @@ using UnityEngine.UI;
 					// count.
 					if (newSet == false) { 
 				
-					InstantiateCar (transform.position, transform.rotation);
-						countBuildingHit+= 1;
+					InstantiatePothole (transform.position, transform.rotation);
+						setCount+= 1;
 						checkhit();
 
 
@@ -92,7 +92,7 @@ using UnityEngine.UI;
 					}
 					else {
 					
-						countBuildingHit+= 1;
+						setCount+= 1;
 						checkhit2();
 					
 					}
@@ -110,9 +110,9 @@ using UnityEngine.UI;
 					if (Policetimer <= 0)
 					{
 						// X is fixed at 2.2 in world space rather than taken from the spawner.
-						Vector3 position1 = new Vector3(2.2f,
+						Vector3 policePosition = new Vector3(2.2f,
 							transform.position.y, transform.position.z );
-						InstantiatePolice (position1, transform.rotation);
+						InstantiatePolice (policePosition, transform.rotation);
 						// After one police spawn the next wait is 30 seconds, and ShowPolice is
 						// cleared at once.
 						Policetimer = 30;
@@ -128,49 +128,49 @@ using UnityEngine.UI;
 
 	void checkhit() {
 		// Equality test relies on the counter moving up by one, from 0 to 40 exactly.
-		if (countBuildingHit == 40) {
+		if (setCount == 40) {
 			newSet = true;
-			countBuildingHit = 0;
+			setCount = 0;
 		}
 
 
 	}
 
 	void checkhit2() {
-		if (countBuildingHit == 30) {
+		if (setCount == 30) {
 			newSet = false;
-			countBuildingHit = 0;
+			setCount = 0;
 		}
 
 	}
 
-		bool IsCarFree(GameObject car)
+		bool IsPotholeFree(GameObject pothole)
 		{
-			return !car.activeInHierarchy;
+			return !pothole.activeInHierarchy;
 		}
 
-		private GameObject InstantiateCar(Vector3 position, Quaternion rotation)
+		private GameObject InstantiatePothole(Vector3 position, Quaternion rotation)
 		{
 
 
-			GameObject car = potholePool.Find(IsCarFree);
-			if (car)
+			GameObject pothole = potholePool.Find(IsPotholeFree);
+			if (pothole)
 			{
-				car.transform.position = position;
-				car.transform.rotation = rotation;
-				car.SetActive(true);
+				pothole.transform.position = position;
+				pothole.transform.rotation = rotation;
+				pothole.SetActive(true);
 			}
 			else
 			{
 				// Picks index 0 or 1, so potholes needs at least two entries.
 				buildNo = UnityEngine.Random.Range(0, 2);
 				// A new pothole takes the rotation passed in, as a reused one does.
-				car = Instantiate(potholes[buildNo], position, rotation);
+				pothole = Instantiate(potholes[buildNo], position, rotation);
 
-				potholePool.Add(car);
+				potholePool.Add(pothole);
 			}
 
-			return car;
+			return pothole;
 		}
 
 		private void DestroyCar(GameObject car)
@@ -179,16 +179,16 @@ using UnityEngine.UI;
 		}
 
 
-		bool IsCarFree2(GameObject car)
+		bool IsPoliceFree(GameObject police)
 		{
-			return !car.activeInHierarchy;
+			return !police.activeInHierarchy;
 		}
 
 		private GameObject InstantiatePolice (Vector3 position, Quaternion rotation)
 		{
 
 
-			GameObject car = PolicePool.Find(IsCarFree2);
+			GameObject car = PolicePool.Find(IsPoliceFree);
 			if (car)
 			{
 				car.transform.position = position;
@@ -208,12 +208,12 @@ using UnityEngine.UI;
 		}
 
 		public static void stopPotholes() {
-			createBuildings = false;
+			createPotholes = false;
 
 		}
 
 		public static void startBuildings() {
-			createBuildings = true;
+			createPotholes = true;
 
 		}
 

@@ -21,12 +21,12 @@ public class Power2Spawner : MonoBehaviour {
 	public GameObject[] Powerup;
 
 	private bool newSet;
-	private int countBuildingHit;
+	private int setCount;
 	private float pauseTimer;
 
 	private float timer;
 	private float powertimer;
-	private int carNo;
+	private int coinNo;
 	private int PowerNo;
 	/// <summary>
 	/// Static, so startPowerup affects every instance at once.
@@ -104,11 +104,11 @@ public class Power2Spawner : MonoBehaviour {
 						// Mixes localPosition.x with a world-based addPos; the two match only when
 						// the parent has no offset.
 						validChoices =  new float [] { transform.localPosition.x, addPos };
-						float position1 = validChoices [UnityEngine.Random.Range (0, validChoices.Length)];
-						Vector3 position3 = new Vector3 (position1,
+						float laneX = validChoices [UnityEngine.Random.Range (0, validChoices.Length)];
+						Vector3 coinPosition = new Vector3 (laneX,
 							transform.position.y, transform.position.z + zPos);
-						InstantiateCar (position3, transform.rotation);
-						countBuildingHit+= 1;
+						InstantiateCoin (coinPosition, transform.rotation);
+						setCount+= 1;
 						checkhit();
 
 						// These timers are set but nothing in this class counts them down.
@@ -123,7 +123,7 @@ public class Power2Spawner : MonoBehaviour {
 				}
 				else {
 					// While a set rests, each call counts; checkhit2 ends the rest after 20.
-					countBuildingHit+= 1;
+					setCount+= 1;
 					checkhit2();
 				}
 			}
@@ -132,10 +132,10 @@ public class Power2Spawner : MonoBehaviour {
 				powertimer -= Time.deltaTime;
 				if (powertimer <= 0) {
 					validChoices = new float[] {transform.localPosition.x, addPos };
-					float position1 = validChoices [UnityEngine.Random.Range (0, validChoices.Length)];
-					Vector3 position3 = new Vector3 (position1,
+					float laneX = validChoices [UnityEngine.Random.Range (0, validChoices.Length)];
+					Vector3 powerPosition = new Vector3 (laneX,
 						transform.position.y, transform.position.z);
-					InstantiatePower (position3, transform.rotation);
+					InstantiatePower (powerPosition, transform.rotation);
 					isRelease = true;
 					powertimer = 1f;
 				}
@@ -146,28 +146,28 @@ public class Power2Spawner : MonoBehaviour {
 	}
 
 
-	bool IsCarFree (GameObject car)
+	bool IsCoinFree (GameObject coin)
 	{
-		return !car.activeInHierarchy;
+		return !coin.activeInHierarchy;
 	}
 
-	private GameObject InstantiateCar (Vector3 position, Quaternion rotation)
+	private GameObject InstantiateCoin (Vector3 position, Quaternion rotation)
 	{
-		GameObject car = carPool.Find (IsCarFree);
-		if (car) {
-			car.transform.position = position;
-			car.transform.rotation = rotation;
-			car.SetActive (true);
+		GameObject coin = carPool.Find (IsCoinFree);
+		if (coin) {
+			coin.transform.position = position;
+			coin.transform.rotation = rotation;
+			coin.SetActive (true);
 		} else {
 			// Always 0, so only cars[0] is used.
-			carNo = UnityEngine.Random.Range (0, 1);
-			car = Instantiate (cars [carNo], position, rotation);
+			coinNo = UnityEngine.Random.Range (0, 1);
+			coin = Instantiate (cars [coinNo], position, rotation);
 
 
-			carPool.Add (car);
+			carPool.Add (coin);
 		}
 
-		return car;
+		return coin;
 	}
 
 
@@ -199,19 +199,19 @@ public class Power2Spawner : MonoBehaviour {
 	void checkhit()
 	{
 		// After 20 coins newSet blocks further rows until checkhit2 clears it.
-		if (countBuildingHit == 20)
+		if (setCount == 20)
 		{
 			newSet = true;
-			countBuildingHit = 0;
+			setCount = 0;
 		}
 	}
 
 	void checkhit2()
 	{
-		if (countBuildingHit == 20)
+		if (setCount == 20)
 		{
 			newSet = false;
-			countBuildingHit = 0;
+			setCount = 0;
 		}
 
 	}

@@ -26,12 +26,12 @@ public class PowerSpawner : MonoBehaviour {
 	public GameObject[] Powerup;
 
 	private bool newSet;
-	private int countBuildingHit;
+	private int setCount;
 	private float pauseTimer;
 
 	private float timer;
 	private float powertimer;
-	private int carNo;
+	private int coinNo;
 	private int PowerNo;
 	private static bool isRelease;
 
@@ -85,11 +85,11 @@ public class PowerSpawner : MonoBehaviour {
 							// Lane x values are read from PosiLeft and PosiRight each time, so
 							// moving them moves the lanes.
 							validChoices =  new float [] {PosiLeft.transform.position.x, PosiRight.transform.position.x };
-							float position1 = validChoices [UnityEngine.Random.Range (0, validChoices.Length)];
-							Vector3 position3 = new Vector3 (position1,
+							float laneX = validChoices [UnityEngine.Random.Range (0, validChoices.Length)];
+							Vector3 coinPosition = new Vector3 (laneX,
 								transform.position.y, transform.position.z);
-							InstantiateCar (position3, Quaternion.identity);
-							countBuildingHit+= 1;
+							InstantiateCoin (coinPosition, Quaternion.identity);
+							setCount+= 1;
 							checkhit();
 
 							delayTimer = UnityEngine.Random.Range(rangeTimer, rangeTimer2);
@@ -112,7 +112,7 @@ public class PowerSpawner : MonoBehaviour {
 					{
 					if (timer <= 0)
 					{
-							countBuildingHit+= 1;
+							setCount+= 1;
 							checkhit2();
 
 
@@ -135,10 +135,10 @@ public class PowerSpawner : MonoBehaviour {
 				powertimer -= Time.deltaTime;
 				if (powertimer <= 0) {
 					validChoices = new float[] {PosiLeft.transform.position.x, PosiRight.transform.position.x };
-					float position1 = validChoices [UnityEngine.Random.Range (0, validChoices.Length)];
-					Vector3 position3 = new Vector3 (position1,
+					float laneX = validChoices [UnityEngine.Random.Range (0, validChoices.Length)];
+					Vector3 powerPosition = new Vector3 (laneX,
 						transform.position.y, transform.position.z);
-					InstantiatePower (position3, Quaternion.identity);
+					InstantiatePower (powerPosition, Quaternion.identity);
 					isRelease = true;
 					powertimer = 1.2f;
 				}
@@ -149,28 +149,28 @@ public class PowerSpawner : MonoBehaviour {
 	}
 
 
-	bool IsCarFree (GameObject car)
+	bool IsCoinFree (GameObject coin)
 	{
-		return !car.activeInHierarchy;
+		return !coin.activeInHierarchy;
 	}
 
-	private GameObject InstantiateCar (Vector3 position, Quaternion rotation)
+	private GameObject InstantiateCoin (Vector3 position, Quaternion rotation)
 	{
-		GameObject car = carPool.Find (IsCarFree);
-		if (car) {
-			car.transform.position = position;
-			car.transform.rotation = rotation;
-			car.SetActive (true);
+		GameObject coin = carPool.Find (IsCoinFree);
+		if (coin) {
+			coin.transform.position = position;
+			coin.transform.rotation = rotation;
+			coin.SetActive (true);
 		} else {
 			// Always 0, so only cars[0] is used.
-			carNo = UnityEngine.Random.Range (0, 1);
-			car = Instantiate (cars [carNo], position, rotation);
+			coinNo = UnityEngine.Random.Range (0, 1);
+			coin = Instantiate (cars [coinNo], position, rotation);
 
 
-			carPool.Add (car);
+			carPool.Add (coin);
 		}
 
-		return car;
+		return coin;
 	}
 
 
@@ -201,19 +201,19 @@ public class PowerSpawner : MonoBehaviour {
 
 	void checkhit()
 	{
-		if (countBuildingHit == 20)
+		if (setCount == 20)
 		{
 			newSet = true;
-			countBuildingHit = 0;
+			setCount = 0;
 		}
 	}
 
 	void checkhit2()
 	{
-		if (countBuildingHit == 20)
+		if (setCount == 20)
 		{
 			newSet = false;
-			countBuildingHit = 0;
+			setCount = 0;
 		}
 
 	}

@@ -11,7 +11,7 @@ public class TreeSpawner : MonoBehaviour {
 
     private int buildNo;
     private bool newSet;
-    private int countBuildingHit;
+    private int setCount;
 
     void Start ()
     {
@@ -29,8 +29,8 @@ public class TreeSpawner : MonoBehaviour {
             if (timer <= 0)
             {
                 // instantiating a random tree
-                InstantiateCar(transform.position, transform.rotation);
-                countBuildingHit += 1;
+                InstantiateTree(transform.position, transform.rotation);
+                setCount += 1;
                 checkhit();
 
                 // Wait between 1 and 2 seconds for next spawn
@@ -44,37 +44,37 @@ public class TreeSpawner : MonoBehaviour {
     {
         // Every hundredth spawn sets newSet and restarts the count; the counter grows by one per
         // spawn.
-        if (countBuildingHit == 100)
+        if (setCount == 100)
         {
             newSet = true;
-            countBuildingHit = 0;
+            setCount = 0;
         }
     }
 
     private void checkhit2()
     {
-        if (countBuildingHit == 50)
+        if (setCount == 50)
         {
             newSet = false;
-            countBuildingHit = 0;
+            setCount = 0;
         }
     }
 
-    bool IsCarFree(GameObject car)
+    bool IsTreeFree(GameObject tree)
     {
-        return !car.activeInHierarchy;
+        return !tree.activeInHierarchy;
     }
 
-    GameObject InstantiateCar(Vector3 position, Quaternion rotation)
+    GameObject InstantiateTree(Vector3 position, Quaternion rotation)
     {
         // Reuse the first inactive tree before creating one; the pool only grows when every tree
         // is active.
-        GameObject car = treePool.Find(IsCarFree);
-        if (car)
+        GameObject tree = treePool.Find(IsTreeFree);
+        if (tree)
         {
-            car.transform.position = position;
-            car.transform.rotation = rotation;
-            car.SetActive(true);
+            tree.transform.position = position;
+            tree.transform.rotation = rotation;
+            tree.SetActive(true);
         }
         else
         {
@@ -82,10 +82,10 @@ public class TreeSpawner : MonoBehaviour {
             // needs at least two entries.
             buildNo = Random.Range(0, 2);
 
-            car = Instantiate(Trees[buildNo], position, rotation);
-            treePool.Add(car);
+            tree = Instantiate(Trees[buildNo], position, rotation);
+            treePool.Add(tree);
         }
-        return car;
+        return tree;
     }
     void DestroyCar(GameObject car)
     {
