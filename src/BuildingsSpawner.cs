@@ -75,7 +75,7 @@ public class BuildingsSpawner : MonoBehaviour
                     if (!newSet)
                     {
                         buildNo = Random.Range(0, 4);
-                        InstantiateCar(transform.position, transform.rotation);
+                        InstantiateBuilding(transform.position, transform.rotation);
 
                         // One counter serves both sets: 100 spawns from the first set turn newSet
                         // on, then 50 from the second turn it off, a 150-spawn cycle.
@@ -87,7 +87,7 @@ public class BuildingsSpawner : MonoBehaviour
                     {
 
                         buildNo2 = Random.Range(0, 4);
-                        InstantiateCar2(transform.position, transform.rotation);
+                        InstantiateBuilding2(transform.position, transform.rotation);
                         countBuildingHit += 1;
                         checkhit2();
                     }
@@ -96,7 +96,7 @@ public class BuildingsSpawner : MonoBehaviour
 
                     if (!newSet)
                     {
-                        InstantiateCar3(transform.position, transform.rotation);
+                        InstantiateBuilding3(transform.position, transform.rotation);
                         countBuildingHit += 1;
                         checkhit();
 
@@ -105,7 +105,7 @@ public class BuildingsSpawner : MonoBehaviour
                     {
 
                         buildNo4 = Random.Range(0, 4);
-                        InstantiateCar4(transform.position, transform.rotation);
+                        InstantiateBuilding4(transform.position, transform.rotation);
                         countBuildingHit += 1;
                         checkhit2();
                     }
@@ -133,112 +133,112 @@ public class BuildingsSpawner : MonoBehaviour
     }
 
 
-	bool IsCarFree(GameObject car)
+	bool IsBuildingFree(GameObject instance)
 	{
-		return !car.activeInHierarchy;
+		return !instance.activeInHierarchy;
 	}
 
-	GameObject InstantiateCar(Vector3 position, Quaternion rotation)
+	GameObject InstantiateBuilding(Vector3 position, Quaternion rotation)
 	{
 		// Find returns the first inactive pooled object, or null when every one is active.
-		GameObject car = carPool.Find(IsCarFree);//look in the pool for an inactive car
+		GameObject instance = carPool.Find(IsBuildingFree);//look in the pool for an inactive building
 
-		if (car)//If we found it
+		if (instance)//If we found it
 		{
-			car.transform.position = position; //Spawn it 
-			car.transform.rotation = rotation; //Spawn it 
-			car.SetActive(true);
+			instance.transform.position = position; //Spawn it 
+			instance.transform.rotation = rotation; //Spawn it 
+			instance.SetActive(true);
 		}
 		else
 		{
 			// Range(0, 2) excludes 2, so only indices 0 and 1 of building are used here; the array
 			// needs at least two entries.
 			buildNo = Random.Range(0, 2);
-			car = Instantiate(building[buildNo], position, rotation);//create new one
+			instance = Instantiate(building[buildNo], position, rotation);//create new one
 			// The pool only grows; objects become reusable once DestroyCar deactivates them.
-			carPool.Add(car);//add that car to the pool so that it can be used in future
+			carPool.Add(instance);//add that building to the pool so that it can be used in future
 		}
 
-		return car;
+		return instance;
 	}
 	void DestroyCar(GameObject car)
 	{
 		car.SetActive(false);
 	}
 
-	bool IsCarFree2(GameObject car)
+	bool IsBuildingFree2(GameObject instance)
 	{
-		return !car.activeInHierarchy;
+		return !instance.activeInHierarchy;
 	}
 
-	GameObject InstantiateCar2(Vector3 position, Quaternion rotation)
+	GameObject InstantiateBuilding2(Vector3 position, Quaternion rotation)
 	{
-		GameObject car = carPool2.Find(IsCarFree);//look in the pool for an inactive car
+		GameObject instance = carPool2.Find(IsBuildingFree);//look in the pool for an inactive building
 
-		if (car)//If we found it
+		if (instance)//If we found it
 		{
-			car.transform.position = position; //Spawn it 
-			car.transform.rotation = rotation; //Spawn it 
-			car.SetActive(true);
+			instance.transform.position = position; //Spawn it 
+			instance.transform.rotation = rotation; //Spawn it 
+			instance.SetActive(true);
 		}
 		else
 		{
 			buildNo2 = Random.Range(0, 2);
-			car = Instantiate(building2[buildNo2], position, rotation);//create new one
-			carPool2.Add(car);//add that car to the pool so that it can be used in future
+			instance = Instantiate(building2[buildNo2], position, rotation);//create new one
+			carPool2.Add(instance);//add that building to the pool so that it can be used in future
 		}
 
-		return car;
+		return instance;
 	}
 
-	bool IsCarFree3(GameObject car)
+	bool IsBuildingFree3(GameObject instance)
 	{
-		return !car.activeInHierarchy;
+		return !instance.activeInHierarchy;
 	}
 
-	GameObject InstantiateCar3(Vector3 position, Quaternion rotation)
+	GameObject InstantiateBuilding3(Vector3 position, Quaternion rotation)
 	{
-		GameObject car = carPool3.Find(IsCarFree);//look in the pool for an inactive car
+		GameObject instance = carPool3.Find(IsBuildingFree);//look in the pool for an inactive building
 
-		if (car)//If we found it
+		if (instance)//If we found it
 		{
-			car.transform.position = position; //Spawn it 
-			car.transform.rotation = rotation; //Spawn it 
-			car.SetActive(true);
+			instance.transform.position = position; //Spawn it 
+			instance.transform.rotation = rotation; //Spawn it 
+			instance.SetActive(true);
 		}
 		else
 		{
 			buildNo3 = Random.Range(0, 2);
-			car = Instantiate(building3[buildNo3], position, rotation);//create new one
-			carPool3.Add(car);//add that car to the pool so that it can be used in future
+			instance = Instantiate(building3[buildNo3], position, rotation);//create new one
+			carPool3.Add(instance);//add that building to the pool so that it can be used in future
 		}
 
-		return car;
+		return instance;
 	}
 
-	bool IsCarFree4(GameObject car)
+	bool IsBuildingFree4(GameObject instance)
 	{
-		return !car.activeInHierarchy;
+		return !instance.activeInHierarchy;
 	}
 
-	GameObject InstantiateCar4(Vector3 position, Quaternion rotation)
+	GameObject InstantiateBuilding4(Vector3 position, Quaternion rotation)
 	{
-		GameObject car = carPool4.Find(IsCarFree);//look in the pool for an inactive car
+		GameObject instance = carPool4.Find(IsBuildingFree);//look in the pool for an inactive building
 
-		if (car)//If we found it
+		if (instance)//If we found it
 		{
-			car.transform.position = position; //Spawn it 
-			car.transform.rotation = rotation; //Spawn it 
-			car.SetActive(true);
+			instance.transform.position = position; //Spawn it 
+			instance.transform.rotation = rotation; //Spawn it 
+			instance.SetActive(true);
 		}
 		else
 		{
 			buildNo4 = Random.Range(0, 2);
-			car = Instantiate(building4[buildNo4], position, rotation);//create new one
-			carPool4.Add(car);//add that car to the pool so that it can be used in future
+			instance = Instantiate(building4[buildNo4], position, rotation);//create new one
+			carPool4.Add(instance);//add that building to the pool so that it can be used in future
 		}
 
-		return car;
+		return instance;
 	}
 
     public static void stopBuildings(){
