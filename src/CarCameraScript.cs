@@ -52,8 +52,8 @@ public class CarCameraScript : MonoBehaviour {
 		if (localVelocity.z >= -0.5f) {
 			rotationVector.y = car.eulerAngles.y;
 		}
-		float acc = car.GetComponent<Rigidbody>().velocity.magnitude;
+		float speed = car.GetComponent<Rigidbody>().velocity.magnitude;
 		// Example: at 20 m/s with ratio 0.5 the view is 60 + 10 = 70 degrees.
-		GetComponent<Camera>().fieldOfView = DefaultFov + acc * zoomRatio * 1  ;
+		GetComponent<Camera>().fieldOfView = DefaultFov + speed * zoomRatio;
 	}
 }

@@ -8,11 +8,11 @@ public class CarsLeftMover : MonoBehaviour {
 	private bool change1;
 	private bool changeDir;
 	float newPos = 1.21f;
-	float[] speed3 = new float[3]{3f,3.6f,4.2f};
+	float[] speedChoices = new float[3]{3f,3.6f,4.2f};
 	public AudioClip sound;
     private AudioSource audio;
 	Vector3 position2;
-	string myWayss;
+	string pathName;
 	
 	/// <summary>
 	/// The path name comes from CarsSpawnerLeft and must exist in WaypointManager.Paths; the spline
@@ -20,9 +20,9 @@ public class CarsLeftMover : MonoBehaviour {
 	/// </summary>
 	void Start () 
 	{
-		myWayss = CarsSpawnerLeft.Instance.Ways();
+		pathName = CarsSpawnerLeft.Instance.Ways();
 		GetComponent<SWS.splineMove>().startPoint = 1;
-		GetComponent<SWS.splineMove>().SetPath(SWS.WaypointManager.Paths[myWayss]);
+		GetComponent<SWS.splineMove>().SetPath(SWS.WaypointManager.Paths[pathName]);
 	}
 	
 	void Update () 
@@ -37,8 +37,8 @@ public class CarsLeftMover : MonoBehaviour {
 	{
         if (changeDir == false)
 		{
-			float theSwitch = speed3[Random.Range(0,speed3.Length)];
-			transform.Translate(Vector3.back * theSwitch * Time.deltaTime);
+			float pickedSpeed = speedChoices[Random.Range(0,speedChoices.Length)];
+			transform.Translate(Vector3.back * pickedSpeed * Time.deltaTime);
 		}
 		else
 		{

@@ -8,16 +8,16 @@ public class CarsRightMover : MonoBehaviour {
 	private bool change1;
 	private bool changeDir;
 	float newPos = 1.21f;
-	float[] speed3 = new float[3]{3f,3.6f,4.2f};
+	float[] speedChoices = new float[3]{3f,3.6f,4.2f};
 	public AudioClip sound;
     private AudioSource audio;
 	Vector3 position2;
-	string myWayss;
+	string pathName;
 	
 	// Use this for initialization
 	void Start () 
 	{
-		Debug.Log(myWayss);
+		Debug.Log(pathName);
 	}
 	
 	// Update is called once per frame
@@ -33,8 +33,8 @@ public class CarsRightMover : MonoBehaviour {
 	{
 		if (changeDir == false)
 		{
-			float theSwitch = speed3[Random.Range(0,speed3.Length)];
-			transform.Translate(Vector3.back * theSwitch * Time.deltaTime);
+			float pickedSpeed = speedChoices[Random.Range(0,speedChoices.Length)];
+			transform.Translate(Vector3.back * pickedSpeed * Time.deltaTime);
 		}
 		else
 		{

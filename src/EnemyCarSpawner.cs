@@ -45,20 +45,20 @@ public class EnemyCarSpawner : MonoBehaviour {
 	// Instantiate new enemy cars . Making circle of 5 cars from the start.
 	public GameObject InstantiateCar(Vector3 position, Quaternion rotation){
 		// An inactive pooled car is reused before a new one is instantiated and added to the pool.
-		GameObject car1 = carPool.Find(IsCarFree);
-		if (car1) {
-			car1.transform.position = position;
-			car1.transform.rotation = rotation;
-			car1.SetActive(true);
+		GameObject car = carPool.Find(IsCarFree);
+		if (car) {
+			car.transform.position = position;
+			car.transform.rotation = rotation;
+			car.SetActive(true);
 			Debug.Log ("Set");
 		}
 		else {
 			carNo = Random.Range(0,5);
-			car1 = Instantiate(carsPrefab[carNo],position,rotation);
-			carPool.Add (car1);
+			car = Instantiate(carsPrefab[carNo],position,rotation);
+			carPool.Add (car);
 			Debug.Log ("Instantiated");
 		}
-		return car1;
+		return car;
 	}
 	
 	//any gameobject that is not used  get destroyed
